@@ -1,0 +1,9 @@
+namespace DORDANOR.WebClient
+{
+    public static class AuthConfig
+    {
+        public static void RegisterAuth()
+        {
+        }
+    }
+}

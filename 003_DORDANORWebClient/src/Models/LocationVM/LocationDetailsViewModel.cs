@@ -1,0 +1,31 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+
+namespace DORDANOR.WebClient.Models.LocationVM
+{
+    public class LocationDetailsViewModel
+    {
+        [DisplayName("Location ID")]
+        public int LocationID { get; set; }
+
+        [DisplayName("Location Name")]
+        public string LocationName { get; set; }
+
+        public string Remarks { get; set; }
+
+        [DisplayName("Created By")]
+        public string CreatedBy { get; set; }
+
+        [DisplayName("Created Date")]
+        [DisplayFormat(DataFormatString = "{0:dd-MMM-yyyy HH:mm:ss}")]
+        public DateTime CreatedDate { get; set; }
+
+        [DisplayName("Modified By")]
+        public string ModifiedBy { get; set; }
+
+        [DisplayName("Modified Date")]
+        [DisplayFormat(DataFormatString = "{0:dd-MMM-yyyy HH:mm:ss}")]
+        public DateTime? ModifiedDate { get; set; }
+    }
+}
