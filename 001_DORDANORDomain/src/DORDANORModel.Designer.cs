@@ -5,10 +5,10 @@ namespace DORDANOR.Domain
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="Category")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="Category")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class Category : global::System.Data.Objects.DataClasses.EntityObject
+    public class Category : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -38,7 +38,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int CategoryID
         {
@@ -51,7 +51,7 @@ namespace DORDANOR.Domain
                 if (_CategoryID != value)
                 {
                     ReportPropertyChanging("CategoryID");
-                    _CategoryID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _CategoryID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("CategoryID");
                 }
             }
@@ -61,7 +61,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string CategoryName
         {
@@ -72,7 +72,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("CategoryName");
-                _CategoryName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CategoryName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CategoryName");
             }
         }
@@ -81,7 +81,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Description
         {
@@ -92,7 +92,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("Description");
-                _Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Description");
             }
         }
@@ -101,7 +101,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Remarks
         {
@@ -112,7 +112,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("Remarks");
-                _Remarks = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Remarks = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Remarks");
             }
         }
@@ -121,7 +121,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string PrefixChar
         {
@@ -132,7 +132,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("PrefixChar");
-                _PrefixChar = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _PrefixChar = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("PrefixChar");
             }
         }
@@ -141,7 +141,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int NextSerialNo
         {
@@ -152,7 +152,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("NextSerialNo");
-                _NextSerialNo = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _NextSerialNo = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("NextSerialNo");
             }
         }
@@ -161,7 +161,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string CreatedBy
         {
@@ -172,7 +172,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("CreatedBy");
-                _CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CreatedBy");
             }
         }
@@ -181,7 +181,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime CreatedDate
         {
@@ -192,7 +192,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("CreatedDate");
-                _CreatedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreatedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CreatedDate");
             }
         }
@@ -201,7 +201,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string ModifiedBy
         {
@@ -212,7 +212,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("ModifiedBy");
-                _ModifiedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ModifiedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ModifiedBy");
             }
         }
@@ -221,7 +221,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> ModifiedDate
         {
@@ -232,7 +232,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("ModifiedDate");
-                _ModifiedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ModifiedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ModifiedDate");
             }
         }
@@ -247,19 +247,19 @@ namespace DORDANOR.Domain
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_Equipments_Categories", "Equipments")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_Equipments_Categories", "Equipments")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Equipment> Equipments
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Equipment> Equipments
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Equipment>("DORDANORModel.FK_Equipments_Categories", "Equipments");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Equipment>("DORDANORModel.FK_Equipments_Categories", "Equipments");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Equipment>("DORDANORModel.FK_Equipments_Categories", "Equipments", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Equipment>("DORDANORModel.FK_Equipments_Categories", "Equipments", value);
                 }
             }
         }
@@ -270,10 +270,10 @@ namespace DORDANOR.Domain
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="Document")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="Document")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class Document : global::System.Data.Objects.DataClasses.EntityObject
+    public class Document : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -303,7 +303,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int DocID
         {
@@ -316,7 +316,7 @@ namespace DORDANOR.Domain
                 if (_DocID != value)
                 {
                     ReportPropertyChanging("DocID");
-                    _DocID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _DocID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("DocID");
                 }
             }
@@ -326,7 +326,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string DocName
         {
@@ -337,7 +337,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("DocName");
-                _DocName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DocName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DocName");
             }
         }
@@ -346,7 +346,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string FileName
         {
@@ -357,7 +357,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("FileName");
-                _FileName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _FileName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("FileName");
             }
         }
@@ -366,7 +366,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string FileExtension
         {
@@ -377,7 +377,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("FileExtension");
-                _FileExtension = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _FileExtension = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("FileExtension");
             }
         }
@@ -386,7 +386,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Remarks
         {
@@ -397,7 +397,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("Remarks");
-                _Remarks = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Remarks = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Remarks");
             }
         }
@@ -406,7 +406,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string CreatedBy
         {
@@ -417,7 +417,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("CreatedBy");
-                _CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CreatedBy");
             }
         }
@@ -426,7 +426,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime CreatedDate
         {
@@ -437,7 +437,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("CreatedDate");
-                _CreatedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreatedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CreatedDate");
             }
         }
@@ -452,19 +452,19 @@ namespace DORDANOR.Domain
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentDocuments_Documents", "EquipmentDocuments")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentDocuments_Documents", "EquipmentDocuments")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<EquipmentDocument> EquipmentDocuments
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EquipmentDocument> EquipmentDocuments
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentDocument>("DORDANORModel.FK_EquipmentDocuments_Documents", "EquipmentDocuments");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentDocument>("DORDANORModel.FK_EquipmentDocuments_Documents", "EquipmentDocuments");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentDocument>("DORDANORModel.FK_EquipmentDocuments_Documents", "EquipmentDocuments", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentDocument>("DORDANORModel.FK_EquipmentDocuments_Documents", "EquipmentDocuments", value);
                 }
             }
         }
@@ -474,19 +474,19 @@ namespace DORDANOR.Domain
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistoryDocuments_Documents", "EquipmentMaintenanceHistoryDocuments")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistoryDocuments_Documents", "EquipmentMaintenanceHistoryDocuments")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<EquipmentMaintenanceHistoryDocument> EquipmentMaintenanceHistoryDocuments
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EquipmentMaintenanceHistoryDocument> EquipmentMaintenanceHistoryDocuments
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceHistoryDocument>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "EquipmentMaintenanceHistoryDocuments");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceHistoryDocument>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "EquipmentMaintenanceHistoryDocuments");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceHistoryDocument>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "EquipmentMaintenanceHistoryDocuments", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceHistoryDocument>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "EquipmentMaintenanceHistoryDocuments", value);
                 }
             }
         }
@@ -496,19 +496,19 @@ namespace DORDANOR.Domain
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModelDocuments_Documents", "EquipmentModelDocuments")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModelDocuments_Documents", "EquipmentModelDocuments")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<EquipmentModelDocument> EquipmentModelDocuments
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EquipmentModelDocument> EquipmentModelDocuments
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentModelDocument>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "EquipmentModelDocuments");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentModelDocument>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "EquipmentModelDocuments");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentModelDocument>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "EquipmentModelDocuments", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentModelDocument>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "EquipmentModelDocuments", value);
                 }
             }
         }
@@ -518,17 +518,17 @@ namespace DORDANOR.Domain
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "DocumentContentDocument", "DocumentContent")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "DocumentContentDocument", "DocumentContent")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public DocumentContent DocumentContent
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<DocumentContent>("DORDANORModel.DocumentContentDocument", "DocumentContent").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<DocumentContent>("DORDANORModel.DocumentContentDocument", "DocumentContent").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<DocumentContent>("DORDANORModel.DocumentContentDocument", "DocumentContent").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<DocumentContent>("DORDANORModel.DocumentContentDocument", "DocumentContent").Value = value;
             }
         }
         /// <summary>
@@ -536,17 +536,17 @@ namespace DORDANOR.Domain
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<DocumentContent> DocumentContentReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<DocumentContent> DocumentContentReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<DocumentContent>("DORDANORModel.DocumentContentDocument", "DocumentContent");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<DocumentContent>("DORDANORModel.DocumentContentDocument", "DocumentContent");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<DocumentContent>("DORDANORModel.DocumentContentDocument", "DocumentContent", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<DocumentContent>("DORDANORModel.DocumentContentDocument", "DocumentContent", value);
                 }
             }
         }
@@ -557,10 +557,10 @@ namespace DORDANOR.Domain
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="DocumentContent")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="DocumentContent")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class DocumentContent : global::System.Data.Objects.DataClasses.EntityObject
+    public class DocumentContent : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -582,7 +582,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int DocID
         {
@@ -595,7 +595,7 @@ namespace DORDANOR.Domain
                 if (_DocID != value)
                 {
                     ReportPropertyChanging("DocID");
-                    _DocID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _DocID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("DocID");
                 }
             }
@@ -605,18 +605,18 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public byte[] FileContent
         {
             get
             {
-                return global::System.Data.Objects.DataClasses.StructuralObject.GetValidValue(_FileContent);
+                return global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.GetValidValue(_FileContent);
             }
             set
             {
                 ReportPropertyChanging("FileContent");
-                _FileContent = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _FileContent = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("FileContent");
             }
         }
@@ -631,17 +631,17 @@ namespace DORDANOR.Domain
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "DocumentContentDocument", "Document")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "DocumentContentDocument", "Document")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Document Documents
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Document>("DORDANORModel.DocumentContentDocument", "Document").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Document>("DORDANORModel.DocumentContentDocument", "Document").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Document>("DORDANORModel.DocumentContentDocument", "Document").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Document>("DORDANORModel.DocumentContentDocument", "Document").Value = value;
             }
         }
         /// <summary>
@@ -649,17 +649,17 @@ namespace DORDANOR.Domain
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<Document> DocumentsReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Document> DocumentsReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Document>("DORDANORModel.DocumentContentDocument", "Document");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Document>("DORDANORModel.DocumentContentDocument", "Document");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Document>("DORDANORModel.DocumentContentDocument", "Document", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Document>("DORDANORModel.DocumentContentDocument", "Document", value);
                 }
             }
         }

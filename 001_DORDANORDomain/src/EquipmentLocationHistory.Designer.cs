@@ -2,10 +2,10 @@
 
 namespace DORDANOR.Domain
 {
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentLocationHistory")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentLocationHistory")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class EquipmentLocationHistory : global::System.Data.Objects.DataClasses.EntityObject
+    public class EquipmentLocationHistory : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -29,7 +29,7 @@ namespace DORDANOR.Domain
         #endregion
         #region Primitive Properties
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String EquipmentID
         {
@@ -42,14 +42,14 @@ namespace DORDANOR.Domain
                 if (_EquipmentID != value)
                 {
                     ReportPropertyChanging("EquipmentID");
-                    _EquipmentID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                    _EquipmentID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                     ReportPropertyChanged("EquipmentID");
                 }
             }
         }
         private global::System.String _EquipmentID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 LocationID
         {
@@ -62,14 +62,14 @@ namespace DORDANOR.Domain
                 if (_LocationID != value)
                 {
                     ReportPropertyChanging("LocationID");
-                    _LocationID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _LocationID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("LocationID");
                 }
             }
         }
         private global::System.Int32 _LocationID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int32> StationID
         {
@@ -80,13 +80,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("StationID");
-                _StationID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _StationID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("StationID");
             }
         }
         private global::System.Nullable<global::System.Int32> _StationID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String TransferredBy
         {
@@ -99,14 +99,14 @@ namespace DORDANOR.Domain
                 if (_TransferredBy != value)
                 {
                     ReportPropertyChanging("TransferredBy");
-                    _TransferredBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                    _TransferredBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                     ReportPropertyChanged("TransferredBy");
                 }
             }
         }
         private global::System.String _TransferredBy;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime TransferredDate
         {
@@ -119,7 +119,7 @@ namespace DORDANOR.Domain
                 if (_TransferredDate != value)
                 {
                     ReportPropertyChanging("TransferredDate");
-                    _TransferredDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _TransferredDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("TransferredDate");
                 }
             }
@@ -129,7 +129,7 @@ namespace DORDANOR.Domain
         #endregion
         #region Navigation Properties
         
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentLocationHistories_Equipments", "Equipment")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentLocationHistories_Equipments", "Equipment")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
@@ -137,30 +137,30 @@ namespace DORDANOR.Domain
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentLocationHistories_Equipments", "Equipment").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentLocationHistories_Equipments", "Equipment").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentLocationHistories_Equipments", "Equipment").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentLocationHistories_Equipments", "Equipment").Value = value;
             }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<Equipment> EquipmentReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Equipment> EquipmentReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentLocationHistories_Equipments", "Equipment");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentLocationHistories_Equipments", "Equipment");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Equipment>("DORDANORModel.FK_EquipmentLocationHistories_Equipments", "Equipment", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Equipment>("DORDANORModel.FK_EquipmentLocationHistories_Equipments", "Equipment", value);
                 }
             }
         }
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentLocationHistories_Locations", "Location")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentLocationHistories_Locations", "Location")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
@@ -168,30 +168,30 @@ namespace DORDANOR.Domain
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("DORDANORModel.FK_EquipmentLocationHistories_Locations", "Location").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("DORDANORModel.FK_EquipmentLocationHistories_Locations", "Location").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("DORDANORModel.FK_EquipmentLocationHistories_Locations", "Location").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("DORDANORModel.FK_EquipmentLocationHistories_Locations", "Location").Value = value;
             }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<Location> LocationReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Location> LocationReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("DORDANORModel.FK_EquipmentLocationHistories_Locations", "Location");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("DORDANORModel.FK_EquipmentLocationHistories_Locations", "Location");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Location>("DORDANORModel.FK_EquipmentLocationHistories_Locations", "Location", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Location>("DORDANORModel.FK_EquipmentLocationHistories_Locations", "Location", value);
                 }
             }
         }
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentLocationHistories_Stations", "Station")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentLocationHistories_Stations", "Station")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
@@ -199,26 +199,26 @@ namespace DORDANOR.Domain
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Station>("DORDANORModel.FK_EquipmentLocationHistories_Stations", "Station").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Station>("DORDANORModel.FK_EquipmentLocationHistories_Stations", "Station").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Station>("DORDANORModel.FK_EquipmentLocationHistories_Stations", "Station").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Station>("DORDANORModel.FK_EquipmentLocationHistories_Stations", "Station").Value = value;
             }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<Station> StationReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Station> StationReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Station>("DORDANORModel.FK_EquipmentLocationHistories_Stations", "Station");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Station>("DORDANORModel.FK_EquipmentLocationHistories_Stations", "Station");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Station>("DORDANORModel.FK_EquipmentLocationHistories_Stations", "Station", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Station>("DORDANORModel.FK_EquipmentLocationHistories_Stations", "Station", value);
                 }
             }
         }

@@ -2,10 +2,10 @@
 
 namespace DORDANOR.Domain
 {
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenance")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenance")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class EquipmentMaintenance : global::System.Data.Objects.DataClasses.EntityObject
+    public class EquipmentMaintenance : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -45,7 +45,7 @@ namespace DORDANOR.Domain
         #endregion
         #region Primitive Properties
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Maintenance
         {
@@ -58,14 +58,14 @@ namespace DORDANOR.Domain
                 if (_Maintenance != value)
                 {
                     ReportPropertyChanging("Maintenance");
-                    _Maintenance = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                    _Maintenance = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                     ReportPropertyChanged("Maintenance");
                 }
             }
         }
         private global::System.String _Maintenance;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String EquipmentID
         {
@@ -78,14 +78,14 @@ namespace DORDANOR.Domain
                 if (_EquipmentID != value)
                 {
                     ReportPropertyChanging("EquipmentID");
-                    _EquipmentID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                    _EquipmentID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                     ReportPropertyChanged("EquipmentID");
                 }
             }
         }
         private global::System.String _EquipmentID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String TypeID
         {
@@ -96,13 +96,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("TypeID");
-                _TypeID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _TypeID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("TypeID");
             }
         }
         private global::System.String _TypeID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Description
         {
@@ -113,13 +113,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("Description");
-                _Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Description");
             }
         }
         private global::System.String _Description;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Boolean IsActive
         {
@@ -130,13 +130,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("IsActive");
-                _IsActive = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IsActive = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IsActive");
             }
         }
         private global::System.Boolean _IsActive;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Remarks
         {
@@ -147,13 +147,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("Remarks");
-                _Remarks = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Remarks = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Remarks");
             }
         }
         private global::System.String _Remarks;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ReminderMessage
         {
@@ -164,13 +164,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("ReminderMessage");
-                _ReminderMessage = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ReminderMessage = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ReminderMessage");
             }
         }
         private global::System.String _ReminderMessage;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime LastMaintainDate
         {
@@ -181,13 +181,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("LastMaintainDate");
-                _LastMaintainDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _LastMaintainDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("LastMaintainDate");
             }
         }
         private global::System.DateTime _LastMaintainDate;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime NextMaintainDate
         {
@@ -198,13 +198,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("NextMaintainDate");
-                _NextMaintainDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _NextMaintainDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("NextMaintainDate");
             }
         }
         private global::System.DateTime _NextMaintainDate;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CreatedBy
         {
@@ -215,13 +215,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("CreatedBy");
-                _CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CreatedBy");
             }
         }
         private global::System.String _CreatedBy;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime CreatedDate
         {
@@ -232,13 +232,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("CreatedDate");
-                _CreatedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CreatedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CreatedDate");
             }
         }
         private global::System.DateTime _CreatedDate;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ModifiedBy
         {
@@ -249,13 +249,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("ModifiedBy");
-                _ModifiedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ModifiedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ModifiedBy");
             }
         }
         private global::System.String _ModifiedBy;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> ModifiedDate
         {
@@ -266,13 +266,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("ModifiedDate");
-                _ModifiedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ModifiedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ModifiedDate");
             }
         }
         private global::System.Nullable<global::System.DateTime> _ModifiedDate;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 DaysToExpire
         {
@@ -283,13 +283,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("DaysToExpire");
-                _DaysToExpire = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DaysToExpire = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DaysToExpire");
             }
         }
         private global::System.Int32 _DaysToExpire;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 DaysEarlierToAlert
         {
@@ -300,13 +300,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("DaysEarlierToAlert");
-                _DaysEarlierToAlert = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DaysEarlierToAlert = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DaysEarlierToAlert");
             }
         }
         private global::System.Int32 _DaysEarlierToAlert;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Boolean IsExternal
         {
@@ -317,7 +317,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("IsExternal");
-                _IsExternal = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IsExternal = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IsExternal");
             }
         }
@@ -326,43 +326,43 @@ namespace DORDANOR.Domain
         #endregion
         #region Navigation Properties
         
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenanceHistories")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenanceHistories")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<EquipmentMaintenanceHistory> EquipmentMaintenanceHistories
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EquipmentMaintenanceHistory> EquipmentMaintenanceHistories
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenanceHistories");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenanceHistories");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenanceHistories", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenanceHistories", value);
                 }
             }
         }
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenanceReminders")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenanceReminders")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<EquipmentMaintenanceReminder> EquipmentMaintenanceReminders
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EquipmentMaintenanceReminder> EquipmentMaintenanceReminders
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceReminder>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenanceReminders");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceReminder>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenanceReminders");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceReminder>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenanceReminders", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceReminder>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenanceReminders", value);
                 }
             }
         }
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
@@ -370,30 +370,30 @@ namespace DORDANOR.Domain
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenanceType>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenanceType>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenanceType>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenanceType>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes").Value = value;
             }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<EquipmentMaintenanceType> EquipmentMaintenanceTypeReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<EquipmentMaintenanceType> EquipmentMaintenanceTypeReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenanceType>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenanceType>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<EquipmentMaintenanceType>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<EquipmentMaintenanceType>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenanceTypes", value);
                 }
             }
         }
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenances_Equipments", "Equipments")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenances_Equipments", "Equipments")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
@@ -401,26 +401,26 @@ namespace DORDANOR.Domain
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentMaintenances_Equipments", "Equipments").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentMaintenances_Equipments", "Equipments").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentMaintenances_Equipments", "Equipments").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentMaintenances_Equipments", "Equipments").Value = value;
             }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<Equipment> EquipmentReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Equipment> EquipmentReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentMaintenances_Equipments", "Equipments");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Equipment>("DORDANORModel.FK_EquipmentMaintenances_Equipments", "Equipments");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Equipment>("DORDANORModel.FK_EquipmentMaintenances_Equipments", "Equipments", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Equipment>("DORDANORModel.FK_EquipmentMaintenances_Equipments", "Equipments", value);
                 }
             }
         }

@@ -2,10 +2,10 @@
 
 namespace DORDANOR.Domain
 {
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenanceHistory")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenanceHistory")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class EquipmentMaintenanceHistory : global::System.Data.Objects.DataClasses.EntityObject
+    public class EquipmentMaintenanceHistory : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -29,7 +29,7 @@ namespace DORDANOR.Domain
         #endregion
         #region Primitive Properties
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Maintenance
         {
@@ -42,14 +42,14 @@ namespace DORDANOR.Domain
                 if (_Maintenance != value)
                 {
                     ReportPropertyChanging("Maintenance");
-                    _Maintenance = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                    _Maintenance = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                     ReportPropertyChanged("Maintenance");
                 }
             }
         }
         private global::System.String _Maintenance;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String EquipmentID
         {
@@ -62,14 +62,14 @@ namespace DORDANOR.Domain
                 if (_EquipmentID != value)
                 {
                     ReportPropertyChanging("EquipmentID");
-                    _EquipmentID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                    _EquipmentID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                     ReportPropertyChanged("EquipmentID");
                 }
             }
         }
         private global::System.String _EquipmentID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime MaintainDate
         {
@@ -82,14 +82,14 @@ namespace DORDANOR.Domain
                 if (_MaintainDate != value)
                 {
                     ReportPropertyChanging("MaintainDate");
-                    _MaintainDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _MaintainDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("MaintainDate");
                 }
             }
         }
         private global::System.DateTime _MaintainDate;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String MaintainBy
         {
@@ -100,13 +100,13 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("MaintainBy");
-                _MaintainBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MaintainBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MaintainBy");
             }
         }
         private global::System.String _MaintainBy;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int32> VendorID
         {
@@ -117,7 +117,7 @@ namespace DORDANOR.Domain
             set
             {
                 ReportPropertyChanging("VendorID");
-                _VendorID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _VendorID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("VendorID");
             }
         }
@@ -126,7 +126,7 @@ namespace DORDANOR.Domain
         #endregion
         #region Navigation Properties
         
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
@@ -134,30 +134,30 @@ namespace DORDANOR.Domain
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances").Value = value;
             }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<EquipmentMaintenance> EquipmentMaintenanceReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<EquipmentMaintenance> EquipmentMaintenanceReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceHistories_EquipmentMaintenances", "EquipmentMaintenances", value);
                 }
             }
         }
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistories_Vendors", "Vendors")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistories_Vendors", "Vendors")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
@@ -165,44 +165,44 @@ namespace DORDANOR.Domain
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vendor>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "Vendors").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vendor>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "Vendors").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vendor>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "Vendors").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vendor>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "Vendors").Value = value;
             }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<Vendor> VendorReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Vendor> VendorReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vendor>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "Vendors");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Vendor>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "Vendors");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Vendor>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "Vendors", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Vendor>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "Vendors", value);
                 }
             }
         }
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistoryDocuments")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistoryDocuments")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<EquipmentMaintenanceHistoryDocument> EquipmentMaintenanceHistoryDocuments
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EquipmentMaintenanceHistoryDocument> EquipmentMaintenanceHistoryDocuments
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceHistoryDocument>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistoryDocuments");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceHistoryDocument>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistoryDocuments");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceHistoryDocument>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistoryDocuments", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceHistoryDocument>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistoryDocuments", value);
                 }
             }
         }

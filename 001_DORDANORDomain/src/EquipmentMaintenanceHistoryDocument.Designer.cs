@@ -8,9 +8,9 @@ namespace DORDANOR.Domain
 	/// EquipmentMaintenanceHistoryDocument
 	/// </summary>
 	[global::System.Serializable]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenanceHistoryDocument")]
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenanceHistoryDocument")]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	public partial class EquipmentMaintenanceHistoryDocument : global::System.Data.Objects.DataClasses.EntityObject
+	public partial class EquipmentMaintenanceHistoryDocument : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 	
 		#region Factory Method
@@ -43,7 +43,7 @@ namespace DORDANOR.Domain
 		/// Maintenance
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.String Maintenance
 		{
 			get
@@ -56,7 +56,7 @@ namespace DORDANOR.Domain
 				{
 					OnMaintenanceChanging(value);
 					ReportPropertyChanging("Maintenance");
-					_Maintenance = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+					_Maintenance = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 					ReportPropertyChanged("Maintenance");
 					OnMaintenanceChanged();
 				}
@@ -70,7 +70,7 @@ namespace DORDANOR.Domain
 		/// EquipmentID
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.String EquipmentID
 		{
 			get
@@ -83,7 +83,7 @@ namespace DORDANOR.Domain
 				{
 					OnEquipmentIDChanging(value);
 					ReportPropertyChanging("EquipmentID");
-					_EquipmentID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+					_EquipmentID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 					ReportPropertyChanged("EquipmentID");
 					OnEquipmentIDChanged();
 				}
@@ -97,7 +97,7 @@ namespace DORDANOR.Domain
 		/// MaintainDate
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.DateTime MaintainDate
 		{
 			get
@@ -110,7 +110,7 @@ namespace DORDANOR.Domain
 				{
 					OnMaintainDateChanging(value);
 					ReportPropertyChanging("MaintainDate");
-					_MaintainDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+					_MaintainDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 					ReportPropertyChanged("MaintainDate");
 					OnMaintainDateChanged();
 				}
@@ -124,7 +124,7 @@ namespace DORDANOR.Domain
 		/// DocID
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.Int32 DocID
 		{
 			get
@@ -137,7 +137,7 @@ namespace DORDANOR.Domain
 				{
 					OnDocIDChanging(value);
 					ReportPropertyChanging("DocID");
-					_DocID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+					_DocID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 					ReportPropertyChanged("DocID");
 					OnDocIDChanged();
 				}
@@ -151,7 +151,7 @@ namespace DORDANOR.Domain
 		/// CreatedBy
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		public global::System.String CreatedBy
 		{
 			get
@@ -162,7 +162,7 @@ namespace DORDANOR.Domain
 			{
 				OnCreatedByChanging(value);
 				ReportPropertyChanging("CreatedBy");
-				_CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+				_CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 				ReportPropertyChanged("CreatedBy");
 				OnCreatedByChanged();
 			}
@@ -175,7 +175,7 @@ namespace DORDANOR.Domain
 		/// CreatedDate
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		public global::System.DateTime CreatedDate
 		{
 			get
@@ -186,7 +186,7 @@ namespace DORDANOR.Domain
 			{
 				OnCreatedDateChanging(value);
 				ReportPropertyChanging("CreatedDate");
-				_CreatedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_CreatedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("CreatedDate");
 				OnCreatedDateChanged();
 			}
@@ -205,16 +205,16 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents")]
 		public global::DORDANOR.Domain.Document Document
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents").Value = value;
 			}
 		}
 		/// <summary>
@@ -222,17 +222,17 @@ namespace DORDANOR.Domain
 		/// </summary>
 		[global::System.ComponentModel.Browsable(false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		public global::System.Data.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.Document> DocumentReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.Document> DocumentReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_Documents", "Documents", value);
 				}
 			}
 		}
@@ -242,16 +242,16 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories")]
 		public global::DORDANOR.Domain.EquipmentMaintenanceHistory EquipmentMaintenanceHistory
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories").Value = value;
 			}
 		}
 		/// <summary>
@@ -259,17 +259,17 @@ namespace DORDANOR.Domain
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.Browsable(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory> EquipmentMaintenanceHistoryReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory> EquipmentMaintenanceHistoryReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistoryDocuments_EquipmentMaintenanceHistories", "EquipmentMaintenanceHistories", value);
 				}
 			}
 		}

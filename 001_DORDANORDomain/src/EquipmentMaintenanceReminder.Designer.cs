@@ -8,9 +8,9 @@ namespace DORDANOR.Domain
 	/// EquipmentMaintenanceReminder
 	/// </summary>
 	[global::System.Serializable]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenanceReminder")]
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenanceReminder")]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	public partial class EquipmentMaintenanceReminder : global::System.Data.Objects.DataClasses.EntityObject
+	public partial class EquipmentMaintenanceReminder : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 
 		#region Factory Method
@@ -41,7 +41,7 @@ namespace DORDANOR.Domain
 		/// Maintenance
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.String Maintenance
 		{
 			get
@@ -54,7 +54,7 @@ namespace DORDANOR.Domain
 				{
 					OnMaintenanceChanging(value);
 					ReportPropertyChanging("Maintenance");
-					_Maintenance = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+					_Maintenance = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 					ReportPropertyChanged("Maintenance");
 					OnMaintenanceChanged();
 				}
@@ -68,7 +68,7 @@ namespace DORDANOR.Domain
 		/// EquipmentID
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.String EquipmentID
 		{
 			get
@@ -81,7 +81,7 @@ namespace DORDANOR.Domain
 				{
 					OnEquipmentIDChanging(value);
 					ReportPropertyChanging("EquipmentID");
-					_EquipmentID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+					_EquipmentID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 					ReportPropertyChanged("EquipmentID");
 					OnEquipmentIDChanged();
 				}
@@ -95,7 +95,7 @@ namespace DORDANOR.Domain
 		/// UserID
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.String UserID
 		{
 			get
@@ -108,7 +108,7 @@ namespace DORDANOR.Domain
 				{
 					OnUserIDChanging(value);
 					ReportPropertyChanging("UserID");
-					_UserID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+					_UserID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 					ReportPropertyChanged("UserID");
 					OnUserIDChanged();
 				}
@@ -122,7 +122,7 @@ namespace DORDANOR.Domain
 		/// CreatedBy
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		public global::System.String CreatedBy
 		{
 			get
@@ -133,7 +133,7 @@ namespace DORDANOR.Domain
 			{
 				OnCreatedByChanging(value);
 				ReportPropertyChanging("CreatedBy");
-				_CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+				_CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 				ReportPropertyChanged("CreatedBy");
 				OnCreatedByChanged();
 			}
@@ -146,7 +146,7 @@ namespace DORDANOR.Domain
 		/// CreatedDate
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		public global::System.DateTime CreatedDate
 		{
 			get
@@ -157,7 +157,7 @@ namespace DORDANOR.Domain
 			{
 				OnCreatedDateChanging(value);
 				ReportPropertyChanging("CreatedDate");
-				_CreatedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_CreatedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("CreatedDate");
 				OnCreatedDateChanged();
 			}
@@ -176,16 +176,16 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances")]
 		public global::DORDANOR.Domain.EquipmentMaintenance EquipmentMaintenance
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances").Value = value;
 			}
 		}
 		/// <summary>
@@ -193,17 +193,17 @@ namespace DORDANOR.Domain
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.Browsable(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.EquipmentMaintenance> EquipmentMaintenanceReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.EquipmentMaintenance> EquipmentMaintenanceReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenanceReminders_EquipmentMaintenances", "EquipmentMaintenances", value);
 				}
 			}
 		}
@@ -213,16 +213,16 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers")]
 		public global::DORDANOR.Domain.ReminderUser ReminderUser
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.ReminderUser>("DORDANORModel.FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.ReminderUser>("DORDANORModel.FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.ReminderUser>("DORDANORModel.FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.ReminderUser>("DORDANORModel.FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers").Value = value;
 			}
 		}
 		/// <summary>
@@ -230,17 +230,17 @@ namespace DORDANOR.Domain
 		/// </summary>
 		[global::System.ComponentModel.Browsable(false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		public global::System.Data.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.ReminderUser> ReminderUserReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.ReminderUser> ReminderUserReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.ReminderUser>("DORDANORModel.FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.ReminderUser>("DORDANORModel.FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.ReminderUser>("DORDANORModel.FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.ReminderUser>("DORDANORModel.FK_EquipmentMaintenanceReminders_ReminderUsers", "ReminderUsers", value);
 				}
 			}
 		}

@@ -8,9 +8,9 @@ namespace DORDANOR.Domain
 	/// EquipmentMaintenanceType
 	/// </summary>
 	[global::System.Serializable]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenanceType")]
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentMaintenanceType")]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	public partial class EquipmentMaintenanceType : global::System.Data.Objects.DataClasses.EntityObject
+	public partial class EquipmentMaintenanceType : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 
 		#region Factory Method
@@ -33,7 +33,7 @@ namespace DORDANOR.Domain
 		/// TypeID
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.String TypeID
 		{
 			get
@@ -46,7 +46,7 @@ namespace DORDANOR.Domain
 				{
 					OnTypeIDChanging(value);
 					ReportPropertyChanging("TypeID");
-					_TypeID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+					_TypeID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 					ReportPropertyChanged("TypeID");
 					OnTypeIDChanged();
 				}
@@ -60,7 +60,7 @@ namespace DORDANOR.Domain
 		/// TypeName
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		public global::System.String TypeName
 		{
 			get
@@ -71,7 +71,7 @@ namespace DORDANOR.Domain
 			{
 				OnTypeNameChanging(value);
 				ReportPropertyChanging("TypeName");
-				_TypeName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				_TypeName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				ReportPropertyChanged("TypeName");
 				OnTypeNameChanged();
 			}
@@ -90,18 +90,18 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenances")]
-		public global::System.Data.Objects.DataClasses.EntityCollection<global::DORDANOR.Domain.EquipmentMaintenance> EquipmentMaintenances
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenances")]
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::DORDANOR.Domain.EquipmentMaintenance> EquipmentMaintenances
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenances");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenances");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenances", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::DORDANOR.Domain.EquipmentMaintenance>("DORDANORModel.FK_EquipmentMaintenances_EquipmentMaintenanceTypes", "EquipmentMaintenances", value);
 				}
 			}
 		}

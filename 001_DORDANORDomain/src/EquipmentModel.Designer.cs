@@ -8,9 +8,9 @@ namespace DORDANOR.Domain
 	/// EquipmentModel
 	/// </summary>
 	[global::System.Serializable]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentModel")]
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentModel")]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	public partial class EquipmentModel : global::System.Data.Objects.DataClasses.EntityObject
+	public partial class EquipmentModel : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 
 		#region Factory Method
@@ -39,7 +39,7 @@ namespace DORDANOR.Domain
 		/// ModelNo
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.String ModelNo
 		{
 			get
@@ -52,7 +52,7 @@ namespace DORDANOR.Domain
 				{
 					OnModelNoChanging(value);
 					ReportPropertyChanging("ModelNo");
-					_ModelNo = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+					_ModelNo = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 					ReportPropertyChanged("ModelNo");
 					OnModelNoChanged();
 				}
@@ -66,7 +66,7 @@ namespace DORDANOR.Domain
 		/// ModelName
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		public global::System.String ModelName
 		{
 			get
@@ -77,7 +77,7 @@ namespace DORDANOR.Domain
 			{
 				OnModelNameChanging(value);
 				ReportPropertyChanging("ModelName");
-				_ModelName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				_ModelName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				ReportPropertyChanged("ModelName");
 				OnModelNameChanged();
 			}
@@ -90,7 +90,7 @@ namespace DORDANOR.Domain
 		/// ManufacturerID
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		public global::System.Int32 ManufacturerID
 		{
 			get
@@ -101,7 +101,7 @@ namespace DORDANOR.Domain
 			{
 				OnManufacturerIDChanging(value);
 				ReportPropertyChanging("ManufacturerID");
-				_ManufacturerID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_ManufacturerID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("ManufacturerID");
 				OnManufacturerIDChanged();
 			}
@@ -114,7 +114,7 @@ namespace DORDANOR.Domain
 		/// Remarks
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		public global::System.String Remarks
 		{
 			get
@@ -125,7 +125,7 @@ namespace DORDANOR.Domain
 			{
 				OnRemarksChanging(value);
 				ReportPropertyChanging("Remarks");
-				_Remarks = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				_Remarks = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				ReportPropertyChanged("Remarks");
 				OnRemarksChanged();
 			}
@@ -138,7 +138,7 @@ namespace DORDANOR.Domain
 		/// CreatedBy
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		public global::System.String CreatedBy
 		{
 			get
@@ -149,7 +149,7 @@ namespace DORDANOR.Domain
 			{
 				OnCreatedByChanging(value);
 				ReportPropertyChanging("CreatedBy");
-				_CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+				_CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 				ReportPropertyChanged("CreatedBy");
 				OnCreatedByChanged();
 			}
@@ -162,7 +162,7 @@ namespace DORDANOR.Domain
 		/// CreatedDate
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		public global::System.DateTime CreatedDate
 		{
 			get
@@ -173,7 +173,7 @@ namespace DORDANOR.Domain
 			{
 				OnCreatedDateChanging(value);
 				ReportPropertyChanging("CreatedDate");
-				_CreatedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_CreatedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("CreatedDate");
 				OnCreatedDateChanged();
 			}
@@ -186,7 +186,7 @@ namespace DORDANOR.Domain
 		/// ModifiedBy
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		public global::System.String ModifiedBy
 		{
 			get
@@ -197,7 +197,7 @@ namespace DORDANOR.Domain
 			{
 				OnModifiedByChanging(value);
 				ReportPropertyChanging("ModifiedBy");
-				_ModifiedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				_ModifiedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				ReportPropertyChanged("ModifiedBy");
 				OnModifiedByChanged();
 			}
@@ -210,7 +210,7 @@ namespace DORDANOR.Domain
 		/// ModifiedDate
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		public global::System.Nullable<global::System.DateTime> ModifiedDate
 		{
 			get
@@ -221,7 +221,7 @@ namespace DORDANOR.Domain
 			{
 				OnModifiedDateChanging(value);
 				ReportPropertyChanging("ModifiedDate");
-				_ModifiedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_ModifiedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("ModifiedDate");
 				OnModifiedDateChanged();
 			}
@@ -240,18 +240,18 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModelDocuments")]
-		public global::System.Data.Objects.DataClasses.EntityCollection<global::DORDANOR.Domain.EquipmentModelDocument> EquipmentModelDocuments
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModelDocuments")]
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::DORDANOR.Domain.EquipmentModelDocument> EquipmentModelDocuments
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::DORDANOR.Domain.EquipmentModelDocument>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModelDocuments");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::DORDANOR.Domain.EquipmentModelDocument>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModelDocuments");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::DORDANOR.Domain.EquipmentModelDocument>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModelDocuments", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::DORDANOR.Domain.EquipmentModelDocument>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModelDocuments", value);
 				}
 			}
 		}
@@ -261,16 +261,16 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModels_Vendors", "Vendors")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModels_Vendors", "Vendors")]
 		public global::DORDANOR.Domain.Vendor Vendor
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Vendor>("DORDANORModel.FK_EquipmentModels_Vendors", "Vendors").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Vendor>("DORDANORModel.FK_EquipmentModels_Vendors", "Vendors").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Vendor>("DORDANORModel.FK_EquipmentModels_Vendors", "Vendors").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Vendor>("DORDANORModel.FK_EquipmentModels_Vendors", "Vendors").Value = value;
 			}
 		}
 		/// <summary>
@@ -278,17 +278,17 @@ namespace DORDANOR.Domain
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.Browsable(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.Vendor> VendorReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.Vendor> VendorReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Vendor>("DORDANORModel.FK_EquipmentModels_Vendors", "Vendors");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Vendor>("DORDANORModel.FK_EquipmentModels_Vendors", "Vendors");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.Vendor>("DORDANORModel.FK_EquipmentModels_Vendors", "Vendors", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.Vendor>("DORDANORModel.FK_EquipmentModels_Vendors", "Vendors", value);
 				}
 			}
 		}
@@ -298,18 +298,18 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_Equipments_EquipmentModels", "Equipments")]
-		public global::System.Data.Objects.DataClasses.EntityCollection<global::DORDANOR.Domain.Equipment> Equipments
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_Equipments_EquipmentModels", "Equipments")]
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::DORDANOR.Domain.Equipment> Equipments
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::DORDANOR.Domain.Equipment>("DORDANORModel.FK_Equipments_EquipmentModels", "Equipments");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::DORDANOR.Domain.Equipment>("DORDANORModel.FK_Equipments_EquipmentModels", "Equipments");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::DORDANOR.Domain.Equipment>("DORDANORModel.FK_Equipments_EquipmentModels", "Equipments", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::DORDANOR.Domain.Equipment>("DORDANORModel.FK_Equipments_EquipmentModels", "Equipments", value);
 				}
 			}
 		}

@@ -8,9 +8,9 @@ namespace DORDANOR.Domain
 	/// EquipmentModelDocument
 	/// </summary>
 	[global::System.Serializable]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentModelDocument")]
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="EquipmentModelDocument")]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	public partial class EquipmentModelDocument : global::System.Data.Objects.DataClasses.EntityObject
+	public partial class EquipmentModelDocument : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 
 		#region Factory Method
@@ -39,7 +39,7 @@ namespace DORDANOR.Domain
 		/// ModelNo
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.String ModelNo
 		{
 			get
@@ -52,7 +52,7 @@ namespace DORDANOR.Domain
 				{
 					OnModelNoChanging(value);
 					ReportPropertyChanging("ModelNo");
-					_ModelNo = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+					_ModelNo = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 					ReportPropertyChanged("ModelNo");
 					OnModelNoChanged();
 				}
@@ -66,7 +66,7 @@ namespace DORDANOR.Domain
 		/// DocID
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		public global::System.Int32 DocID
 		{
 			get
@@ -79,7 +79,7 @@ namespace DORDANOR.Domain
 				{
 					OnDocIDChanging(value);
 					ReportPropertyChanging("DocID");
-					_DocID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+					_DocID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 					ReportPropertyChanged("DocID");
 					OnDocIDChanged();
 				}
@@ -93,7 +93,7 @@ namespace DORDANOR.Domain
 		/// CreatedBy
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		public global::System.String CreatedBy
 		{
 			get
@@ -104,7 +104,7 @@ namespace DORDANOR.Domain
 			{
 				OnCreatedByChanging(value);
 				ReportPropertyChanging("CreatedBy");
-				_CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+				_CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 				ReportPropertyChanged("CreatedBy");
 				OnCreatedByChanged();
 			}
@@ -117,7 +117,7 @@ namespace DORDANOR.Domain
 		/// CreatedDate
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		public global::System.DateTime CreatedDate
 		{
 			get
@@ -128,7 +128,7 @@ namespace DORDANOR.Domain
 			{
 				OnCreatedDateChanging(value);
 				ReportPropertyChanging("CreatedDate");
-				_CreatedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_CreatedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("CreatedDate");
 				OnCreatedDateChanged();
 			}
@@ -147,16 +147,16 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModelDocuments_Documents", "Documents")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModelDocuments_Documents", "Documents")]
 		public global::DORDANOR.Domain.Document Document
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "Documents").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "Documents").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "Documents").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "Documents").Value = value;
 			}
 		}
 		/// <summary>
@@ -164,17 +164,17 @@ namespace DORDANOR.Domain
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.Browsable(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.Document> DocumentReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.Document> DocumentReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "Documents");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "Documents");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "Documents", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.Document>("DORDANORModel.FK_EquipmentModelDocuments_Documents", "Documents", value);
 				}
 			}
 		}
@@ -184,16 +184,16 @@ namespace DORDANOR.Domain
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels")]
 		public global::DORDANOR.Domain.EquipmentModel EquipmentModel
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentModel>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentModel>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentModel>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentModel>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels").Value = value;
 			}
 		}
 		/// <summary>
@@ -201,17 +201,17 @@ namespace DORDANOR.Domain
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.Browsable(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.EquipmentModel> EquipmentModelReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::DORDANOR.Domain.EquipmentModel> EquipmentModelReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentModel>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::DORDANOR.Domain.EquipmentModel>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.EquipmentModel>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::DORDANOR.Domain.EquipmentModel>("DORDANORModel.FK_EquipmentModelDocuments_EquipmentModels", "EquipmentModels", value);
 				}
 			}
 		}

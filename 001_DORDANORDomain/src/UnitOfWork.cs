@@ -45,9 +45,10 @@ namespace DORDANOR.Domain
 
             var changeType = getChangeType(changeLog);
 
-            // Takes the second bracketed name of the first bracketed pair. For example, "INSERT
-            // [dbo].[Vendors](...)" gives TableName "Vendors", and no match gives an empty name.
-            var regex = new Regex(@"\[[a-zA-Z0-9_]*\].\[([a-zA-Z0-9_]*)\]");
+            // Takes the first bracketed name, or the second of a "[schema].[table]" pair. For example,
+            // "INSERT [dbo].[Vendors](...)" and "INSERT INTO [Vendors](...)" both give TableName
+            // "Vendors", and no match gives an empty name.
+            var regex = new Regex(@"\[(?:[a-zA-Z0-9_]*\]\.\[)?([a-zA-Z0-9_]*)\]");
             var match = regex.Match(changeLog);
             var tableName = match.Success ? match.Groups[1].Value : string.Empty;
 

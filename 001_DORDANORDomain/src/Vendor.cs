@@ -5,10 +5,10 @@ namespace DORDANOR.Domain
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="Vendor")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DORDANORModel", Name="Vendor")]
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    public class Vendor : global::System.Data.Objects.DataClasses.EntityObject
+    public class Vendor : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -38,7 +38,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int VendorID
         {
@@ -56,7 +56,7 @@ namespace DORDANOR.Domain
                     // Changing must be reported before the write and Changed after it, so the
                     // change tracker records the old value before the new one replaces it.
                     this.ReportPropertyChanging("VendorID");
-                    this._VendorID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    this._VendorID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     this.ReportPropertyChanged("VendorID");
                 }
             }
@@ -70,7 +70,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string VendorName
         {
@@ -84,7 +84,7 @@ namespace DORDANOR.Domain
                 // property as changed.
                 this.ReportPropertyChanging("VendorName");
                 // Passing false makes SetValidValue throw on null, which matches IsNullable=false.
-                this._VendorName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._VendorName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("VendorName");
             }
         }
@@ -93,7 +93,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Remarks
         {
@@ -105,7 +105,7 @@ namespace DORDANOR.Domain
             {
                 this.ReportPropertyChanging("Remarks");
                 // Passing true lets null through, since this property is mapped as nullable.
-                this._Remarks = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this._Remarks = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("Remarks");
             }
         }
@@ -114,7 +114,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string CreatedBy
         {
@@ -125,7 +125,7 @@ namespace DORDANOR.Domain
             set
             {
                 this.ReportPropertyChanging("CreatedBy");
-                this._CreatedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._CreatedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("CreatedBy");
             }
         }
@@ -134,7 +134,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime CreatedDate
         {
@@ -147,7 +147,7 @@ namespace DORDANOR.Domain
                 this.ReportPropertyChanging("CreatedDate");
                 // DateTime cannot be null, so a Vendor made with new rather than CreateVendor
                 // keeps DateTime.MinValue until this is set.
-                this._CreatedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._CreatedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("CreatedDate");
             }
         }
@@ -156,7 +156,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string ModifiedBy
         {
@@ -167,7 +167,7 @@ namespace DORDANOR.Domain
             set
             {
                 this.ReportPropertyChanging("ModifiedBy");
-                this._ModifiedBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this._ModifiedBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("ModifiedBy");
             }
         }
@@ -176,7 +176,7 @@ namespace DORDANOR.Domain
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> ModifiedDate
         {
@@ -188,7 +188,7 @@ namespace DORDANOR.Domain
             {
                 this.ReportPropertyChanging("ModifiedDate");
                 // Null is a valid value here, and CreateVendor leaves it null.
-                this._ModifiedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._ModifiedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ModifiedDate");
             }
         }
@@ -203,8 +203,8 @@ namespace DORDANOR.Domain
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistories_Vendors", "EquipmentMaintenanceHistories")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<EquipmentMaintenanceHistory> EquipmentMaintenanceHistories
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentMaintenanceHistories_Vendors", "EquipmentMaintenanceHistories")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EquipmentMaintenanceHistory> EquipmentMaintenanceHistories
         {
             // IsReference on the class lets a Vendor and its related entities point back at each
             // other when serialized without repeating objects endlessly. XmlIgnore and SoapIgnore
@@ -213,14 +213,14 @@ namespace DORDANOR.Domain
             {
                 // The relationship and end names must match the DORDANORModel mapping exactly. Each
                 // call returns the same related collection for this instance.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "EquipmentMaintenanceHistories");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "EquipmentMaintenanceHistories");
             }
             set
             {
                 // A null assignment is ignored and leaves the current collection in place.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "EquipmentMaintenanceHistories", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentMaintenanceHistory>("DORDANORModel.FK_EquipmentMaintenanceHistories_Vendors", "EquipmentMaintenanceHistories", value);
                 }
             }
         }
@@ -231,20 +231,20 @@ namespace DORDANOR.Domain
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModels_Vendors", "EquipmentModels")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<EquipmentModel> EquipmentModels
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_EquipmentModels_Vendors", "EquipmentModels")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EquipmentModel> EquipmentModels
         {
             get
             {
                 // The names must match FK_EquipmentModels_Vendors in DORDANORModel, as for the other
                 // collections.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentModel>("DORDANORModel.FK_EquipmentModels_Vendors", "EquipmentModels");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EquipmentModel>("DORDANORModel.FK_EquipmentModels_Vendors", "EquipmentModels");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentModel>("DORDANORModel.FK_EquipmentModels_Vendors", "EquipmentModels", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EquipmentModel>("DORDANORModel.FK_EquipmentModels_Vendors", "EquipmentModels", value);
                 }
             }
         }
@@ -255,20 +255,20 @@ namespace DORDANOR.Domain
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_Equipments_Vendors", "Equipments")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Equipment> Equipments
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DORDANORModel", "FK_Equipments_Vendors", "Equipments")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Equipment> Equipments
         {
             get
             {
                 // The names must match FK_Equipments_Vendors in DORDANORModel, as for the other
                 // collections.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Equipment>("DORDANORModel.FK_Equipments_Vendors", "Equipments");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Equipment>("DORDANORModel.FK_Equipments_Vendors", "Equipments");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Equipment>("DORDANORModel.FK_Equipments_Vendors", "Equipments", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Equipment>("DORDANORModel.FK_Equipments_Vendors", "Equipments", value);
                 }
             }
         }

@@ -1,0 +1,24 @@
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Web;
+using System.Web.Mvc;
+
+namespace DORDANOR.WebClient.Models.DocumentVM
+{
+    public class AddDocByModelViewModel
+    {
+        [HiddenInput]
+        public string ModelNo { get; set; }
+
+        [StringLength(50, ErrorMessage = "Document Name cannot exceed 50 characters!")]
+        [Required]
+        [DisplayName("Document Name")]
+        public string DocName { get; set; }
+
+        [Required]
+        public HttpPostedFileBase File { get; set; }
+
+        [StringLength(250, ErrorMessage = "Remarks cannot exceed 250 characters!")]
+        public string Remarks { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+
+namespace DORDANOR.WebClient.Models.EquipmentModelVM
+{
+    public class EquipmentModelDetailsViewModel
+    {
+        [DisplayName("Model No.")]
+        public string ModelNo { get; set; }
+
+        [DisplayName("Model Name")]
+        public string ModelName { get; set; }
+
+        public string Manufacturer { get; set; }
+
+        public string Remarks { get; set; }
+
+        [DisplayName("Created By")]
+        public string CreatedBy { get; set; }
+
+        [DisplayName("Created Date")]
+        [DisplayFormat(DataFormatString = "{0:dd-MMM-yyyy HH:mm:ss}")]
+        public DateTime CreatedDate { get; set; }
+
+        [DisplayName("Modified By")]
+        public string ModifiedBy { get; set; }
+
+        [DisplayName("Modified Date")]
+        [DisplayFormat(DataFormatString = "{0:dd-MMM-yyyy HH:mm:ss}")]
+        public DateTime? ModifiedDate { get; set; }
+    }
+}
