@@ -120,7 +120,7 @@ VALUES ('{1}', '{0}', 'CAL', 'Calibrate', {2}, 'Book the lab', '{3}', '{4}', 'se
                 }
 
                 var deadline = DateTime.Now.AddSeconds(10);
-                while (!output.ToString().Contains("END MESSAGE") && DateTime.Now < deadline)
+                while (!read(output).Contains("END MESSAGE") && DateTime.Now < deadline)
                     Thread.Sleep(100);
             }
             finally
@@ -128,12 +128,17 @@ VALUES ('{1}', '{0}', 'CAL', 'Calibrate', {2}, 'Book the lab', '{3}', '{4}', 'se
                 smtp.Kill();
             }
 
-            var message = output.ToString();
+            var message = read(output);
             Assert.Contains("To: alice@example.com", message);
             Assert.Contains("text/plain", message);
             Assert.Contains("text/html", message);
             foreach (var field in new[] { "EQ1", "Meter EQ1", DateTime.Today.AddDays(5).ToString("dd-MMM-yyyy"), DateTime.Today.AddDays(-25).ToString("dd-MMM-yyyy"), "Calibration", "30", "Lab", "Bench", "Book the lab" })
                 Assert.Contains(field, message);
+        }
+
+        private static string read(System.Text.StringBuilder output)
+        {
+            lock (output) return output.ToString();
         }
 
         private static void waitForPort(int port)

@@ -1,0 +1,1 @@
+<%@ Application Inherits="DORDANOR.WebClient.MvcApplication" Language="C#" %>
