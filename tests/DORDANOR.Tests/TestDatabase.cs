@@ -1,6 +1,8 @@
 using System;
+using System.Configuration;
 using System.Data.SQLite;
 using System.IO;
+using System.Reflection;
 using System.Security.Principal;
 using System.Threading;
 using Xunit;
@@ -16,6 +18,18 @@ namespace DORDANOR.Tests
     public class TestDatabase : IDisposable
     {
         public readonly string Folder;
+
+        /// <summary>
+        /// Under Mono, System.Web puts its own configuration system in place when it starts, which
+        /// outside a web host reads no App.config: start it here and put the test's back.
+        /// </summary>
+        static TestDatabase()
+        {
+            var field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            var appConfig = field.GetValue(null);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(System.Web.HttpRuntime).TypeHandle);
+            field.SetValue(null, appConfig);
+        }
 
         public TestDatabase()
         {
