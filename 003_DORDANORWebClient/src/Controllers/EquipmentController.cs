@@ -240,7 +240,7 @@ namespace DORDANOR.WebClient.Controllers
 
                     _Domain.Save();
 
-                    return RedirectToAction("ByEquipment", "Documents", new { id = eqip.EquipmentID , inEditMode=true});
+                    return RedirectToAction("ByEquipment", "Documents", new { equipmentid = eqip.EquipmentID, showCreateMaintenance = true });
                 }
             }
 
