@@ -188,7 +188,7 @@ namespace DORDANOR.WebClient.Controllers
 
                 // After creating a task, the user goes on to choose who gets its reminders for
                 // this equipment and maintenance pair.
-                return RedirectToAction("Index", "ManageReminderUser", new { eqId = t.EquipmentID, maintenanceName = t.Maintenance });
+                return RedirectToAction("Index", "ManageReminderUser", new { equipmentid = t.EquipmentID, maintenance = t.Maintenance });
                 
 
             }
