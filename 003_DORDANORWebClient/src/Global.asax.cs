@@ -1,8 +1,6 @@
 using System;
 using System.Security.Principal;
-using System.Threading;
 using System.Web;
-using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.Security;
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using DORDANOR.Domain;
-using DORDANOR.Service;
-using DORDANOR.Service.MaintenanceAlert;
 using DORDANOR.WebClient.Controllers;
 using DORDANOR.WebClient.Models;
 using DORDANOR.WebClient.Models.EquipmentMaintenanceVM;
@@ -105,16 +102,6 @@ INSERT INTO ReminderUsers (UserID, UserName, Email, IsActive, CreatedBy, Created
             Assert.Equal(new[] { "u2" }, recipients("EQ1", "Yearly"));
         }
 
-        private class RecordingAlert : IMaintenanceAlert
-        {
-            public readonly List<string> Sent = new List<string>();
-
-            public void Send(ReminderUser user, IEnumerable<EquipmentMaintenance> maintenances)
-            {
-                Sent.AddRange(maintenances.Select(m => user.UserID + ":" + m.EquipmentID + "/" + m.Maintenance));
-            }
-        }
-
         [Fact]
         public void TheReminderProgramAlertsTheRecipientsWhenTheMaintenanceFallsDue()
         {
@@ -123,14 +110,9 @@ INSERT INTO ReminderUsers (UserID, UserName, Email, IsActive, CreatedBy, Created
             SignedIn(new ManageReminderUserController()).Select("EQ1", "Soon", new[] { "u1" });
             SignedIn(new ManageReminderUserController()).Select("EQ1", "Later", new[] { "u2" });
 
-            var alert = new RecordingAlert();
-            using (var unit = new UnitOfWork())
-            {
-                var reminder = new MaintenanceReminder(unit);
-                reminder.Alerts.Add(alert);
-                reminder.Run();
-            }
-            Assert.Equal(new[] { "u1:EQ1/Soon" }, alert.Sent);
+            var alert = ServiceTests.RunReminder();
+            Assert.Equal(new[] { "u1" }, alert.Sent.Keys);
+            Assert.Equal(new[] { "EQ1/Soon" }, alert.Sent["u1"]);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace DORDANOR.Tests
             _db.Dispose();
         }
 
-        private class RecordingAlert : IMaintenanceAlert
+        internal class RecordingAlert : IMaintenanceAlert
         {
             public readonly Dictionary<string, List<string>> Sent = new Dictionary<string, List<string>>();
 
@@ -29,6 +29,19 @@ namespace DORDANOR.Tests
             {
                 Sent.Add(user.UserID, maintenances.Select(m => m.EquipmentID + "/" + m.Maintenance).OrderBy(x => x).ToList());
             }
+        }
+
+        /// <summary>Runs MaintenanceReminder as Program does, with a recording alert in place of e-mail.</summary>
+        internal static RecordingAlert RunReminder()
+        {
+            var alert = new RecordingAlert();
+            using (var unit = new UnitOfWork())
+            {
+                var reminder = new MaintenanceReminder(unit);
+                reminder.Alerts.Add(alert);
+                reminder.Run();
+            }
+            return alert;
         }
 
         private static string day(int daysFromToday)
@@ -80,14 +93,7 @@ VALUES ('{1}', '{0}', 'CAL', 'Calibrate', {2}, 'Book the lab', '{3}', '{4}', 'se
             seedReminders();
             var logFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", "reminder.log");
             var before = File.Exists(logFile) ? File.ReadAllLines(logFile).Length : 0;
-            var alert = new RecordingAlert();
-
-            using (var unit = new UnitOfWork())
-            {
-                var reminder = new MaintenanceReminder(unit);
-                reminder.Alerts.Add(alert);
-                reminder.Run();
-            }
+            var alert = RunReminder();
 
             Assert.Equal(new[] { "alice", "bob" }, alert.Sent.Keys.OrderBy(x => x));
             Assert.Equal(new[] { "EQ1/due" }, alert.Sent["alice"]);

@@ -10,9 +10,9 @@ using DORDANOR.WebClient.Models;
 namespace DORDANOR.WebClient.Util
 {
     /// <summary>
-    /// Form fields, and links for the list pages: column headers that sort through sort and sortDir, paging links
-    /// from the grid's PageNumber, PageSize and TotalRecords, and links that keep the current
-    /// filters.
+    /// Form fields, and links for the list pages: column headers that sort through sort and
+    /// sortDir, paging links from the grid's PageNumber, PageSize and TotalRecords, and links that
+    /// keep the current filters.
     /// </summary>
     public static class ViewHelper
     {
