@@ -141,7 +141,10 @@ namespace DORDANOR.Domain
         {
             if (!_disposed)
                 if (disposing)
+                {
                     _entities.Dispose();
+                    _logger.Dispose();
+                }
             
             _disposed = true;
         }

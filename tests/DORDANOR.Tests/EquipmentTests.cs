@@ -58,7 +58,7 @@ VALUES ('Yearly', '{0}', 'CAL', 'Calibrate', 1, '2026-01-01 00:00:00', '{1:yyyy-
         }
 
         [Fact]
-        public void ANewEquipmentTakesTheCategorysNextIDAndLandsOnItsDocuments()
+        public void ANewEquipmentTakesTheCategorysNextIDLandsOnItsDocumentsAndCanBeDeleted()
         {
             var json = (JsonResult)SignedIn(new EquipmentController()).GetEquipmentID(1);
             var id = (string)new RouteValueDictionary(json.Data)["equipmentid"];
@@ -79,6 +79,9 @@ VALUES ('Yearly', '{0}', 'CAL', 'Calibrate', 1, '2026-01-01 00:00:00', '{1:yyyy-
             var again = SignedIn(new EquipmentController());
             again.Create(new CreateEquipmentViewModel { ID = "EQ00007", Name = "Other", ModelNo = "M1", CategoryID = 1, LocationID = 1, OwnerID = 1 });
             Assert.StartsWith("Equipment <EQ00007> has been created by tester at ", ErrorOf(again));
+
+            SignedIn(new EquipmentController()).Delete(new EquipmentDetailsViewModel { EquipmentID = "EQ00007" });
+            Assert.Equal(0, Db.Count("DORDANOR.db", "SELECT COUNT(*) FROM Equipments"));
         }
 
         [Fact]

@@ -151,6 +151,15 @@ namespace DORDANOR.Tests
         }
 
         [Fact]
+        public void EveryPostThatChangesDataRequiresTheAntiForgeryToken()
+        {
+            var unguarded = typeof(VendorController).Assembly.GetTypes().Where(t => typeof(Controller).IsAssignableFrom(t))
+                .SelectMany(t => t.GetMethods().Where(m => m.IsDefined(typeof(HttpPostAttribute), false) && !m.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), false)))
+                .Select(m => m.DeclaringType.Name + "." + m.Name);
+            Assert.Equal(new[] { "AccountController.Login" }, unguarded);
+        }
+
+        [Fact]
         public void RecordsInUseAreNotDeletedAloneOrInABatch()
         {
             AddEquipment("EQ1");

@@ -10,7 +10,9 @@ namespace DORDANOR.Service.MaintenanceAlert
     {
         public void Send(ReminderUser user, IEnumerable<EquipmentMaintenance> maintenances)
         {
-            MailMessage message = new MailMessage();
+            using (MailMessage message = new MailMessage())
+            using (SmtpClient client = new SmtpClient())
+            {
             message.Subject = "Equipment Maintenance Reminder";
             // Recipients come from user.Email.
             message.To.Add(user.Email);
@@ -24,9 +26,9 @@ namespace DORDANOR.Service.MaintenanceAlert
             message.AlternateViews.Add(html);
 
             // SMTP host, port and credentials come from the application's mail settings in config,
-            // since none are set here.
-            SmtpClient client = new SmtpClient();
+            // since none are set here. Disposing the message also disposes its alternate views.
             client.Send(message);
+            }
         }
 
         private static AlternateView getPlainTextView(IEnumerable<EquipmentMaintenance> maintenances)

@@ -82,6 +82,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Create(CreateCategoryViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -152,6 +153,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(EditCategoryViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -172,7 +174,12 @@ namespace DORDANOR.WebClient.Controllers
                     return View(viewModel);
                 }
 
-                 var dbCategory = _Domain.CategoryRepo.Items.Single(x => x.CategoryID == viewModel.ID);
+                 var dbCategory = _Domain.CategoryRepo.Items.SingleOrDefault(x => x.CategoryID == viewModel.ID);
+                 if (dbCategory == null)
+                 {
+                     TempData["ErrorMessage"] = String.Format("Invalid Category ID : {0}!", viewModel.ID);
+                     return RedirectToAction("Error", "Message");
+                 }
                  string lastModifiedDate = null;
                  if (dbCategory.ModifiedDate.HasValue)
                      lastModifiedDate = dbCategory.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
@@ -225,6 +232,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [HttpPost]
         [Authorize(Roles = "Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(CategoryDetailsViewModel viewModel)
         {
             var dbCateory = _Domain.CategoryRepo.Items.Single(x => x.CategoryID == viewModel.CategoryID);
@@ -243,6 +251,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [HttpPost]
         [Authorize(Roles = "Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDelete(int[] selectedRows)
         {
             if (selectedRows == null)

@@ -108,6 +108,7 @@ namespace DORDANOR.WebClient.Controllers {
 
         [HttpPost]
         [Authorize(Roles = "Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult AddDocumentByModel(AddDocByModelViewModel viewModel) {
             var eqModel = _Domain.EquipmentModelRepo.Items.SingleOrDefault(x => x.ModelNo == viewModel.ModelNo);
             if (eqModel == null) {
@@ -115,9 +116,10 @@ namespace DORDANOR.WebClient.Controllers {
                 return RedirectToAction("Error", "Message");
             }
 
+            if (!ModelState.IsValid) return View(viewModel);
+
             //Convert document file to a byte array
-            byte[] fileContent = new byte[viewModel.File.ContentLength];
-            viewModel.File.InputStream.Read(fileContent, 0, fileContent.Length);
+            byte[] fileContent = new BinaryReader(viewModel.File.InputStream).ReadBytes(viewModel.File.ContentLength);
 
             //Create Document            
             var document = new Document() {
@@ -165,6 +167,7 @@ namespace DORDANOR.WebClient.Controllers {
 
         [HttpPost]
         [Authorize(Roles = "Admin, CreateEquipments")]
+        [ValidateAntiForgeryToken]
         public ActionResult AddDocumentByEquipment(AddDocByEqViewModel viewModel) {
             var equipment = _Domain.EquipmentRepo.Items.SingleOrDefault(x => x.EquipmentID == viewModel.EquipmentID);
             if (equipment == null) {
@@ -172,9 +175,10 @@ namespace DORDANOR.WebClient.Controllers {
                 return RedirectToAction("Error", "Message");
             }
 
+            if (!ModelState.IsValid) return View(viewModel);
+
             //Convert document file to a byte array
-            byte[] fileContent = new byte[viewModel.File.ContentLength];
-            viewModel.File.InputStream.Read(fileContent, 0, fileContent.Length);
+            byte[] fileContent = new BinaryReader(viewModel.File.InputStream).ReadBytes(viewModel.File.ContentLength);
 
             //Create Document            
             var document = new Document() {
@@ -206,6 +210,7 @@ namespace DORDANOR.WebClient.Controllers {
 
         [HttpPost]
         [Authorize(Roles = "Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDeleteByModel(string modelno, int[] selectedRows) {
             var eqModel = _Domain.EquipmentModelRepo.Items.SingleOrDefault(x => x.ModelNo == modelno);
             if (eqModel == null) {
@@ -230,6 +235,7 @@ namespace DORDANOR.WebClient.Controllers {
 
         [HttpPost]
         [Authorize(Roles = "Admin, CreateEquipments")]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDeleteByEquipment(string equipmentid, int[] selectedRows) {
             var eq = _Domain.EquipmentRepo.Items.SingleOrDefault(x => x.EquipmentID == equipmentid);
             if (eq == null) {
@@ -254,7 +260,11 @@ namespace DORDANOR.WebClient.Controllers {
 
         [Authorize]
         public ActionResult Download(int docid) {
-            Document doc = _Domain.DocumentRepo.Items.Single(x => x.DocID == docid);
+            Document doc = _Domain.DocumentRepo.Items.SingleOrDefault(x => x.DocID == docid);
+            if (doc == null) {
+                TempData["ErrorMessage"] = string.Format("Invalid Document ID : {0}!", docid);
+                return RedirectToAction("Error", "Message");
+            }
             return File(doc.DocumentContent.FileContent,
                 "application/octet-stream",
                 string.Format("{0}{1}", doc.FileName, doc.FileExtension));

@@ -180,6 +180,7 @@ namespace DORDANOR.WebClient.Controllers
         }
 
         [Authorize(Roles = "Admin, CreateEquipments"), HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Create(CreateEquipmentViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -293,11 +294,17 @@ namespace DORDANOR.WebClient.Controllers
         }
      
         [Authorize(Roles = "Admin, CreateEquipments"),HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(EditEquipmentViewModel viewModel)
         {
             if (ModelState.IsValid)
             {
-                var x = _Domain.EquipmentRepo.Items.Where(e => e.EquipmentID == viewModel.ID).Single();
+                var x = _Domain.EquipmentRepo.Items.Where(e => e.EquipmentID == viewModel.ID).SingleOrDefault();
+                if (x == null)
+                {
+                    TempData["ErrorMessage"] = string.Format("Invalid Equipment ID : {0}!", viewModel.ID);
+                    return RedirectToAction("Error", "Message");
+                }
 
                 string dateString = null;
 
@@ -370,6 +377,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, CreateEquipments")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(EquipmentDetailsViewModel viewModel)
         {
             var equipment = _Domain.EquipmentRepo.Items
@@ -378,7 +386,7 @@ namespace DORDANOR.WebClient.Controllers
 
             if (equipment.EquipmentMaintenances.Count() > 0 
              || equipment.EquipmentDocuments.Count() > 0
-             || equipment.EquipmentLocationHistories.Count() > 0
+             || equipment.EquipmentLocationHistories.Count() > 1
              || equipment.EquipmentMaintenances.Count() > 0
             )
             {
@@ -399,6 +407,7 @@ namespace DORDANOR.WebClient.Controllers
         }
 
         [Authorize(Roles = "Admin, CreateEquipments"),HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDelete(string[] selectedRows)
         {
             if (selectedRows == null) 
@@ -414,7 +423,7 @@ namespace DORDANOR.WebClient.Controllers
 
                 if (equipment.EquipmentMaintenances.Count() > 0
                 || equipment.EquipmentDocuments.Count() > 0
-                || equipment.EquipmentLocationHistories.Count() > 0
+                || equipment.EquipmentLocationHistories.Count() > 1
                 || equipment.EquipmentMaintenances.Count() > 0
                 )
                 {
@@ -484,7 +493,7 @@ namespace DORDANOR.WebClient.Controllers
                 worksheet.Cells.PrintData<EquipmentDetailsViewModel>(equipments);
                 worksheet.Cells.AutoFitColumns();
 
-                return File(package.GetAsByteArray(), "application/vnd.ms-excel", "Equipments.xlsx");
+                return File(package.GetAsByteArray(), "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", "Equipments.xlsx");
             }
         }
        
@@ -504,6 +513,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, InactiveDisposeEquipments")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult InactiveDispose(InactiveDisposeViewModel viewModel)
         {
             var equipment = _Domain.EquipmentRepo.Items

@@ -141,6 +141,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [HttpPost]
         [Authorize(Roles = "Admin, CreateEquipments")]
+        [ValidateAntiForgeryToken]
         public ActionResult Create(CreateEqMntViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -207,10 +208,14 @@ namespace DORDANOR.WebClient.Controllers
 
             prepareSelectionData();
 
-            // Single throws when no row matches, so an unknown pair fails instead of going to the
-            // error page as Details does.
+            // An unknown pair goes to the error page, as in Details.
             x = _Domain.EqMntRepo.Items
-                .Single(m => (m.Maintenance == maintenance && m.EquipmentID == eqId));
+                .SingleOrDefault(m => (m.Maintenance == maintenance && m.EquipmentID == eqId));
+            if (x == null)
+            {
+                TempData["ErrorMessage"] = String.Format("Cannot find maintenance <{0}> for equipment <{1}>!", maintenance, eqId);
+                return RedirectToAction("Error", "Message");
+            }
 
             EditEqMntViewModel viewModel = new EditEqMntViewModel
             {
@@ -240,6 +245,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, CreateEquipments")]        
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(EditEqMntViewModel viewModel)
         {
             EquipmentMaintenance x;
@@ -249,7 +255,12 @@ namespace DORDANOR.WebClient.Controllers
             {
              
                 x = _Domain.EqMntRepo.Items
-                    .Single(m => (m.EquipmentID == viewModel.EquipmentID && m.Maintenance == viewModel.Maintenance));
+                    .SingleOrDefault(m => (m.EquipmentID == viewModel.EquipmentID && m.Maintenance == viewModel.Maintenance));
+                if (x == null)
+                {
+                    TempData["ErrorMessage"] = String.Format("Cannot find maintenance <{0}> for equipment <{1}>!", viewModel.Maintenance, viewModel.EquipmentID);
+                    return RedirectToAction("Error", "Message");
+                }
 
                 // A null token stands for "never edited".
                 modifieddate = null;

@@ -94,6 +94,7 @@ namespace DORDANOR.WebClient.Controllers
         }
 
         [Authorize(Roles = "Admin, ConfigureSettings"), HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Create(CreateEquipmentModelViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -160,11 +161,17 @@ namespace DORDANOR.WebClient.Controllers
         }
 
         [Authorize(Roles = "Admin, ConfigureSettings"), HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(EditEquipmentModelViewModel viewModel)
         {
             if (ModelState.IsValid)
             {
-                var eqModel = _Domain.EquipmentModelRepo.Items.Single(x => x.ModelNo == viewModel.ModelNo);
+                var eqModel = _Domain.EquipmentModelRepo.Items.SingleOrDefault(x => x.ModelNo == viewModel.ModelNo);
+                if (eqModel == null)
+                {
+                    TempData["ErrorMessage"] = string.Format("Invalid Model No. : {0}!", viewModel.ModelNo);
+                    return RedirectToAction("Error", "Message");
+                }
                 string lastModifiedDate = null;
                 if (eqModel.ModifiedDate.HasValue)
                     lastModifiedDate = eqModel.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
@@ -214,6 +221,7 @@ namespace DORDANOR.WebClient.Controllers
         }
 
         [Authorize(Roles = "Admin, ConfigureSettings"), HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(EquipmentModelDetailsViewModel viewModel)
         {
             var eqModel = _Domain.EquipmentModelRepo.Items.Single(x => x.ModelNo == viewModel.ModelNo);
@@ -232,6 +240,7 @@ namespace DORDANOR.WebClient.Controllers
         }
 
         [Authorize(Roles = "Admin, ConfigureSettings"), HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDelete(string[] selectedRows)
         {
             if (selectedRows == null) return RedirectToAction("Index");

@@ -84,6 +84,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Create(CreateLocationViewModel viewModel)
         {
             IQueryable<Location> Locations;
@@ -141,6 +142,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(EditLocationViewModel viewModel)
         {
             IQueryable<Location> locations;
@@ -159,7 +161,12 @@ namespace DORDANOR.WebClient.Controllers
                 return View(viewModel);
             }
 
-            var entity = _Domain.LocationRepo.Items.Single(x => x.LocationID == viewModel.ID);
+            var entity = _Domain.LocationRepo.Items.SingleOrDefault(x => x.LocationID == viewModel.ID);
+            if (entity == null)
+            {
+                TempData["ErrorMessage"] = string.Format("Invalid Location ID : {0}!", viewModel.ID);
+                return RedirectToAction("Error", "Message");
+            }
 
             // Check concurrency
             string sLastModifiedDate = null;
@@ -202,6 +209,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(LocationDetailsViewModel viewModel)
         {
             var entity = _Domain.LocationRepo.Items.Single(x => x.LocationID == viewModel.LocationID);
@@ -222,6 +230,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDelete(int[] selectedRows)
         {
             if (selectedRows == null)

@@ -145,6 +145,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, CreateEquipments")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult CopyFromEquipment(CopyFromEquipmentViewModel viewModel)
         {
             // Validation
@@ -193,11 +194,12 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, CreateEquipments")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Select(string equipmentid, string maintenance, string[] selectedRows)
         {
             // When nothing is selected, this returns before any lookup or save.
             if (selectedRows == null)
-                return RedirectToAction("Index");
+                return RedirectToAction("Index", new { equipmentid = equipmentid, maintenance = maintenance });
 
             //Search equipment and its maintenance from DB
             EquipmentMaintenance targetRow = _Domain.EqMntRepo.Items.SingleOrDefault(x => x.Maintenance == maintenance && x.EquipmentID == equipmentid);
@@ -234,11 +236,12 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, CreateEquipments")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDelete(string equipmentid, string maintenance, string[] selectedRows)
         {
             // When nothing is selected, this returns before any lookup or save.
             if (selectedRows == null)
-                return RedirectToAction("Index");
+                return RedirectToAction("Index", new { equipmentid = equipmentid, maintenance = maintenance });
 
             //Search equipment and its maintenance from DB
             EquipmentMaintenance targetRow = _Domain.EqMntRepo.Items.SingleOrDefault(x => x.Maintenance == maintenance && x.EquipmentID == equipmentid);

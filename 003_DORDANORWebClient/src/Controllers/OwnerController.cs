@@ -87,6 +87,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Create(CreateOwnerViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -134,11 +135,17 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(EditOwnerViewModel viewModel)
         {
             if (ModelState.IsValid)
             {
-                var owner = _Domain.OwnerRepo.Items.Single(x => x.OwnerID == viewModel.ID);
+                var owner = _Domain.OwnerRepo.Items.SingleOrDefault(x => x.OwnerID == viewModel.ID);
+                if (owner == null)
+                {
+                    TempData["ErrorMessage"] = String.Format("Invalid Owner ID : {0}!", viewModel.ID);
+                    return RedirectToAction("Error", "Message");
+                }
 
                 string lastModifiedDate = null;
                 if (owner.ModifiedDate != null)
@@ -188,6 +195,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(OwnerDetailsViewModel viewModel)
         {
             Owner owner = _Domain.OwnerRepo.Items.Single(x => x.OwnerID == viewModel.OwnerID);
@@ -208,6 +216,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDelete(int[] selectedRows)
         {
             if (selectedRows == null)

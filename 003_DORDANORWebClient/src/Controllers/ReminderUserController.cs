@@ -122,6 +122,7 @@ namespace DORDANOR.WebClient.Controllers
         // POST: /ReminderUser/Create
         [HttpPost]
         [Authorize(Roles = "Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult Create(CreateReminderUserViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -199,12 +200,18 @@ namespace DORDANOR.WebClient.Controllers
         // POST: /ReminderUser/Edit
         [HttpPost]
         [Authorize(Roles = "Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(EditReminderUserViewModel viewModel)
         {
             if (ModelState.IsValid)
             {
-                // Single expects exactly one user with the posted ID.
-                ReminderUser reminderUser = _Domain.ReminderUserRepo.Items.Single(x => x.UserID == viewModel.ID);
+                // A user deleted since the form was loaded goes to the error page.
+                ReminderUser reminderUser = _Domain.ReminderUserRepo.Items.SingleOrDefault(x => x.UserID == viewModel.ID);
+                if (reminderUser == null)
+                {
+                    TempData["ErrorMessage"] = String.Format("Invalid Reminder User ID : {0}!", viewModel.ID);
+                    return RedirectToAction("Error", "Message");
+                }
                 String lastUpdated = null;
                 if (reminderUser.ModifiedDate != null)
                     lastUpdated = reminderUser.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
@@ -268,6 +275,7 @@ namespace DORDANOR.WebClient.Controllers
         // POST: /ReminderUser/Delete
         [HttpPost]
         [Authorize(Roles = "Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(ReminderUserDetailsViewModel viewModel)
         {
             ReminderUser reminderUser = _Domain.ReminderUserRepo.Items.Single(x => x.UserID == viewModel.UserID);
@@ -292,6 +300,7 @@ namespace DORDANOR.WebClient.Controllers
         // POST: /ReminderUser/BatchDelete
         [HttpPost]
         [Authorize(Roles = "Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDelete(String[] selectedRows)
         {
             // A post with no boxes ticked binds to null, not to an empty array.
@@ -361,7 +370,7 @@ namespace DORDANOR.WebClient.Controllers
 
                 // The workbook is turned into bytes inside the using block, before the package is
                 // disposed.
-                return File(xlsPackage.GetAsByteArray(), "application/vnd.ms-excel", "Reminder Users.xlsx");
+                return File(xlsPackage.GetAsByteArray(), "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", "Reminder Users.xlsx");
             }
         }
     }

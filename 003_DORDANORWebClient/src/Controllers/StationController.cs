@@ -109,6 +109,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [HttpPost]
         [Authorize(Roles="Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult Create(CreateStationViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -174,6 +175,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [HttpPost]
         [Authorize(Roles="Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(EditStationViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -190,7 +192,12 @@ namespace DORDANOR.WebClient.Controllers
                     return View(viewModel);
                 }
 
-                var updateStation = _Domain.StationRepo.Items.Single(x => x.StationID == viewModel.ID);
+                var updateStation = _Domain.StationRepo.Items.SingleOrDefault(x => x.StationID == viewModel.ID);
+                if (updateStation == null)
+                {
+                    TempData["ErrorMessage"] = string.Format("Invalid Station ID : {0}!", viewModel.ID);
+                    return RedirectToAction("Error", "Message");
+                }
 
                 // data integrity check
                 string lastModifiedDate = null;
@@ -257,6 +264,7 @@ namespace DORDANOR.WebClient.Controllers
         }
         [HttpPost]
         [Authorize(Roles="Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(StationDetailsViewModel viewModel)
         {
             var deleteStation = _Domain.StationRepo.Items.Single(x => x.StationID == viewModel.StationID);
@@ -282,6 +290,7 @@ namespace DORDANOR.WebClient.Controllers
         //
         [HttpPost]
         [Authorize(Roles="Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDelete(int[] selectedRows)
         {
             if (selectedRows == null) return RedirectToAction("Index");

@@ -84,6 +84,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [AuthorizeAttribute(Roles = "Admin, TransferEquipments")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Transfer(TransferEquipmentViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -139,7 +140,9 @@ namespace DORDANOR.WebClient.Controllers
         [HttpGet]
         public ActionResult GetEquipmentCurrentLocation(string id)
         {
-            Equipment equipment = _Domain.EquipmentRepo.Items.Single(x => x.EquipmentID == id);
+            Equipment equipment = _Domain.EquipmentRepo.Items.SingleOrDefault(x => x.EquipmentID == id);
+            if (equipment == null)
+                return Json(new { location = string.Empty, station = string.Empty, pendingMaintenance = false }, JsonRequestBehavior.AllowGet);
             bool isOverdue = isMaintenanceOverdue(equipment);
             return Json(new
                         {

@@ -106,6 +106,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Create(CreateVendorViewModel viewModel)
         {
             if (ModelState.IsValid)
@@ -162,12 +163,18 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Edit(EditVendorViewModel viewModel)
         {
             if (ModelState.IsValid)
             {
-                // Single throws when the posted ID no longer exists.
-                var model = _Domain.VendorRepo.Items.Single(x => x.VendorID == viewModel.ID);
+                // A vendor deleted since the form was loaded goes to the error page.
+                var model = _Domain.VendorRepo.Items.SingleOrDefault(x => x.VendorID == viewModel.ID);
+                if (model == null)
+                {
+                    TempData["ErrorMessage"] = String.Format("Invalid Vendor ID : {0}!", viewModel.ID);
+                    return RedirectToAction("Error", "Message");
+                }
 
                 string currentLastModifiedDate = null;
                 if (model.ModifiedDate != null)
@@ -230,6 +237,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(VendorDetailsViewModel viewModel)
         {
             var model = _Domain.VendorRepo.Items.Single(x => x.VendorID == viewModel.VendorID);
@@ -256,6 +264,7 @@ namespace DORDANOR.WebClient.Controllers
 
         [HttpPost]
         [Authorize(Roles = "Admin, ConfigureSettings")]
+        [ValidateAntiForgeryToken]
         public ActionResult BatchDelete(int[] selectedRows)
         {
             // The binder gives null when no row was checked.
