@@ -56,8 +56,7 @@ namespace DORDANOR.Service.MaintenanceAlert
             body.AppendLine("This is a system generated email, please do not reply to this email.");
 
             // A null encoding leaves the charset to the framework default.
-            AlternateView view = AlternateView.CreateAlternateViewFromString(body.ToString(), null, "text/plain");
-            return view;
+            return AlternateView.CreateAlternateViewFromString(body.ToString(), null, "text/plain");
         }
 
         private static AlternateView getHtmlView(IEnumerable<EquipmentMaintenance> maintenances)
@@ -93,8 +92,7 @@ namespace DORDANOR.Service.MaintenanceAlert
 
             body.Append(@"</table><p>This is a system generated email, please do not reply to this email.</p></body></html>");
 
-            AlternateView view = AlternateView.CreateAlternateViewFromString(body.ToString(), null, "text/html");
-            return view;
+            return AlternateView.CreateAlternateViewFromString(body.ToString(), null, "text/html");
         }
     }
 }

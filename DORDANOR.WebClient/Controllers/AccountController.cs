@@ -42,7 +42,7 @@ namespace DORDANOR.WebClient.Controllers
                 if (roles != null && roles.Count > 0)
                 {
                     var ticket = new FormsAuthenticationTicket(1, model.EmployeeCode, DateTime.Now,
-                        DateTime.Now.AddMinutes(model.RememberMe ? 60 * 24 * 30 : 30), model.RememberMe,
+                        DateTime.Now.Add(model.RememberMe ? TimeSpan.FromDays(30) : FormsAuthentication.Timeout), model.RememberMe,
                         string.Join(",", roles.Select(role => role.ToString())));
                     var cookie = new HttpCookie(FormsAuthentication.FormsCookieName, FormsAuthentication.Encrypt(ticket)) { HttpOnly = true };
                     if (model.RememberMe)

@@ -235,16 +235,16 @@ namespace DORDANOR.WebClient.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Delete(CategoryDetailsViewModel viewModel)
         {
-            var dbCateory = _Domain.CategoryRepo.Items.Single(x => x.CategoryID == viewModel.CategoryID);
-            if (dbCateory.Equipments.Count() > 0)
+            var dbCategory = _Domain.CategoryRepo.Items.Single(x => x.CategoryID == viewModel.CategoryID);
+            if (dbCategory.Equipments.Count() > 0)
             {
                 ModelState.Clear();
-                ModelState.AddModelError("", String.Format("Category <{0}> is in used! Delete not allowed.", dbCateory.CategoryName));
-                viewModel = createCategoryDetailsVM(dbCateory);
+                ModelState.AddModelError("", String.Format("Category <{0}> is in used! Delete not allowed.", dbCategory.CategoryName));
+                viewModel = createCategoryDetailsVM(dbCategory);
                 return View(viewModel);
             }
 
-            _Domain.CategoryRepo.Delete(dbCateory);
+            _Domain.CategoryRepo.Delete(dbCategory);
             _Domain.Save();
             return RedirectToAction("Index");
         }
@@ -273,8 +273,7 @@ namespace DORDANOR.WebClient.Controllers
           
             foreach (var category in dbCategory)
             {
-                var item = category;
-                _Domain.CategoryRepo.Delete(item);
+                _Domain.CategoryRepo.Delete(category);
             }
 
             _Domain.Save();

@@ -30,7 +30,7 @@ namespace DORDANOR.WebClient.Controllers {
             var documents = eqModel.EquipmentModelDocuments.Select(eqModelDocument => eqModelDocument.Document);
             documents = documents.AsQueryable().SortBy(sort, sortDir);
 
-            var DocumentVM = documents.Skip(offset * PageSize)
+            var documentVMs = documents.Skip(offset * PageSize)
                 .Take(PageSize)
                 .ToList()
                 .Select(x => createDocumentDetailsVM(x));
@@ -39,7 +39,7 @@ namespace DORDANOR.WebClient.Controllers {
                 PageNumber = page,
                 PageSize = PageSize,
                 TotalRecords = documents.Count(),
-                Records = DocumentVM
+                Records = documentVMs
             };
 
             ViewBag.ModelNo = modelno;
@@ -60,7 +60,7 @@ namespace DORDANOR.WebClient.Controllers {
             var documents = equipment.EquipmentDocuments.Select(eqDocument => eqDocument.Document);
             documents = documents.AsQueryable().SortBy(sort, sortDir);
 
-            var DocumentVM = documents.Skip(offset * PageSize)
+            var documentVMs = documents.Skip(offset * PageSize)
                 .Take(PageSize)
                 .ToList()
                 .Select(x => createDocumentDetailsVM(x));
@@ -69,7 +69,7 @@ namespace DORDANOR.WebClient.Controllers {
                 PageNumber = page,
                 PageSize = PageSize,
                 TotalRecords = documents.Count(),
-                Records = DocumentVM
+                Records = documentVMs
             };
 
             ViewBag.EquipmentID = equipmentid;
@@ -237,8 +237,8 @@ namespace DORDANOR.WebClient.Controllers {
         [Authorize(Roles = "Admin, CreateEquipments")]
         [ValidateAntiForgeryToken]
         public ActionResult BatchDeleteByEquipment(string equipmentid, int[] selectedRows) {
-            var eq = _Domain.EquipmentRepo.Items.SingleOrDefault(x => x.EquipmentID == equipmentid);
-            if (eq == null) {
+            var equipment = _Domain.EquipmentRepo.Items.SingleOrDefault(x => x.EquipmentID == equipmentid);
+            if (equipment == null) {
                 TempData["ErrorMessage"] = string.Format("Invalid Equipment ID : {0}!", equipmentid);
                 return RedirectToAction("Error", "Message");
             }
@@ -246,8 +246,8 @@ namespace DORDANOR.WebClient.Controllers {
             if (selectedRows == null) return RedirectToAction("ByEquipment", new { equipmentid = equipmentid });
 
             foreach (var selectedRow in selectedRows) {
-                var entityRelation = eq.EquipmentDocuments.Single(x => x.DocID == selectedRow);
-                eq.EquipmentDocuments.Remove(entityRelation);
+                var entityRelation = equipment.EquipmentDocuments.Single(x => x.DocID == selectedRow);
+                equipment.EquipmentDocuments.Remove(entityRelation);
 
                 var doc = _Domain.DocumentRepo.Items.Single(x => x.DocID == selectedRow);
                 _Domain.DocumentRepo.Delete(doc);

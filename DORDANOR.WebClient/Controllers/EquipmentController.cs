@@ -31,7 +31,7 @@ namespace DORDANOR.WebClient.Controllers
             int? stationid = null, int? vendorid = null, int? ownerid = null, bool? isactive = null, bool? isdisposed = null, bool? requirecalibration = null,
             int page=1, string sort="EquipmentID",string sortDir="ASC")
         {
-            var skip = (page - 1);
+            var skip = page - 1;
 
             ViewBag.ID = id;
             ViewBag.CategoryID = categoryid;
@@ -203,7 +203,7 @@ namespace DORDANOR.WebClient.Controllers
                 else
                 {
 
-                    var eqip = new Equipment
+                    var equipment = new Equipment
                     {
                         EquipmentID = viewModel.ID,
                         EquipmentName = viewModel.Name,
@@ -225,14 +225,14 @@ namespace DORDANOR.WebClient.Controllers
                         CreatedDate = DateTime.Now
                     };
 
-                    _Domain.EquipmentRepo.Add(eqip);
+                    _Domain.EquipmentRepo.Add(equipment);
 
                     var category = _Domain.CategoryRepo.Items.Single(x=>x.CategoryID==viewModel.CategoryID);
                     category.NextSerialNo += 1;
 
-                    eqip.EquipmentLocationHistories.Add(new EquipmentLocationHistory
+                    equipment.EquipmentLocationHistories.Add(new EquipmentLocationHistory
                     {
-                        EquipmentID = eqip.EquipmentID,
+                        EquipmentID = equipment.EquipmentID,
                         LocationID = viewModel.LocationID,
                         StationID = viewModel.StationID,
                         TransferredBy = this.User.Identity.Name,
@@ -241,7 +241,7 @@ namespace DORDANOR.WebClient.Controllers
 
                     _Domain.Save();
 
-                    return RedirectToAction("ByEquipment", "Documents", new { equipmentid = eqip.EquipmentID, showCreateMaintenance = true });
+                    return RedirectToAction("ByEquipment", "Documents", new { equipmentid = equipment.EquipmentID, showCreateMaintenance = true });
                 }
             }
 
@@ -263,10 +263,10 @@ namespace DORDANOR.WebClient.Controllers
         {
             prepareSelectionData();
 
-            var x = _Domain.EquipmentRepo.Items
+            var equipment = _Domain.EquipmentRepo.Items
                 .SingleOrDefault(e => e.EquipmentID == id);
 
-            if (x == null)
+            if (equipment == null)
             {
                 TempData["ErrorMessage"] = string.Format("Invalid Equipment ID : {0}!", id);
                 return RedirectToAction("Error", "Message");
@@ -274,21 +274,21 @@ namespace DORDANOR.WebClient.Controllers
 
             var vm = new EditEquipmentViewModel
             {
-                ID = x.EquipmentID,
-                Name = x.EquipmentName,
-                SerialNo = x.SerialNo,
-                AssetNo = x.AssetNo,
-                ModelNo = x.ModelNo,
-                VendorID = x.VendorID,
-                Description = x.Description,
-                OwnerID = x.OwnerID,
-                CategoryID = x.CategoryID,
-                ReceivedDate = x.ReceivedDate,
-                RequireCalibration = x.RequireCalibration
+                ID = equipment.EquipmentID,
+                Name = equipment.EquipmentName,
+                SerialNo = equipment.SerialNo,
+                AssetNo = equipment.AssetNo,
+                ModelNo = equipment.ModelNo,
+                VendorID = equipment.VendorID,
+                Description = equipment.Description,
+                OwnerID = equipment.OwnerID,
+                CategoryID = equipment.CategoryID,
+                ReceivedDate = equipment.ReceivedDate,
+                RequireCalibration = equipment.RequireCalibration
             };
 
-            if (x.ModifiedDate.HasValue)
-                vm.LastModifiedDate = x.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
+            if (equipment.ModifiedDate.HasValue)
+                vm.LastModifiedDate = equipment.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
            
             return View(vm);
         }
@@ -299,8 +299,8 @@ namespace DORDANOR.WebClient.Controllers
         {
             if (ModelState.IsValid)
             {
-                var x = _Domain.EquipmentRepo.Items.Where(e => e.EquipmentID == viewModel.ID).SingleOrDefault();
-                if (x == null)
+                var equipment = _Domain.EquipmentRepo.Items.Where(e => e.EquipmentID == viewModel.ID).SingleOrDefault();
+                if (equipment == null)
                 {
                     TempData["ErrorMessage"] = string.Format("Invalid Equipment ID : {0}!", viewModel.ID);
                     return RedirectToAction("Error", "Message");
@@ -308,46 +308,46 @@ namespace DORDANOR.WebClient.Controllers
 
                 string dateString = null;
 
-                if (x.ModifiedDate.HasValue)
-                    dateString = x.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
+                if (equipment.ModifiedDate.HasValue)
+                    dateString = equipment.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
 
                 if (string.Compare(dateString, viewModel.LastModifiedDate) != 0)
                 {
                     ModelState.Clear();
                     ModelState.AddModelError("", string.Format("The data has been updated by {0} at {1} after your last query. So, your update is cancelled and the latest data is currently shown as below. You can proceed to do the modification again or back to the list.",
-                               x.ModifiedBy,
-                               x.ModifiedDate.Value.ToString("dd-MMM-yyyy HH:mm:ss")));
+                               equipment.ModifiedBy,
+                               equipment.ModifiedDate.Value.ToString("dd-MMM-yyyy HH:mm:ss")));
 
                     prepareSelectionData();
 
-                    viewModel.Name = x.EquipmentName;
-                    viewModel.SerialNo = x.SerialNo;
-                    viewModel.AssetNo = x.AssetNo;
-                    viewModel.ModelNo = x.ModelNo;
-                    viewModel.VendorID = x.VendorID;
-                    viewModel.Description = x.Description;
-                    viewModel.OwnerID = x.OwnerID;
-                    viewModel.CategoryID = x.CategoryID;
-                    viewModel.ReceivedDate = x.ReceivedDate;
-                    viewModel.RequireCalibration = x.RequireCalibration;
+                    viewModel.Name = equipment.EquipmentName;
+                    viewModel.SerialNo = equipment.SerialNo;
+                    viewModel.AssetNo = equipment.AssetNo;
+                    viewModel.ModelNo = equipment.ModelNo;
+                    viewModel.VendorID = equipment.VendorID;
+                    viewModel.Description = equipment.Description;
+                    viewModel.OwnerID = equipment.OwnerID;
+                    viewModel.CategoryID = equipment.CategoryID;
+                    viewModel.ReceivedDate = equipment.ReceivedDate;
+                    viewModel.RequireCalibration = equipment.RequireCalibration;
 
                     viewModel.LastModifiedDate = dateString;
 
                     return View(viewModel);
                 }
                 
-                x.EquipmentName = viewModel.Name;
-                x.SerialNo = viewModel.SerialNo;
-                x.AssetNo = viewModel.AssetNo;
-                x.ModelNo = viewModel.ModelNo;
-                x.VendorID = viewModel.VendorID;
-                x.Description = viewModel.Description;
-                x.OwnerID = viewModel.OwnerID;
-                x.CategoryID = viewModel.CategoryID;
-                x.ReceivedDate = viewModel.ReceivedDate;
-                x.RequireCalibration = viewModel.RequireCalibration;
-                x.ModifiedBy = User.Identity.Name;
-                x.ModifiedDate = DateTime.Now;
+                equipment.EquipmentName = viewModel.Name;
+                equipment.SerialNo = viewModel.SerialNo;
+                equipment.AssetNo = viewModel.AssetNo;
+                equipment.ModelNo = viewModel.ModelNo;
+                equipment.VendorID = viewModel.VendorID;
+                equipment.Description = viewModel.Description;
+                equipment.OwnerID = viewModel.OwnerID;
+                equipment.CategoryID = viewModel.CategoryID;
+                equipment.ReceivedDate = viewModel.ReceivedDate;
+                equipment.RequireCalibration = viewModel.RequireCalibration;
+                equipment.ModifiedBy = User.Identity.Name;
+                equipment.ModifiedDate = DateTime.Now;
 
                 _Domain.Save();
 

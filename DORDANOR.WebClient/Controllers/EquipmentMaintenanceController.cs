@@ -73,29 +73,27 @@ namespace DORDANOR.WebClient.Controllers
         /// <summary>
         /// This copies every field, including the audit columns, for the list and details views.
         /// </summary>
-        private EqMntDetailsViewModel createEqMntDetailsVM(EquipmentMaintenance emMnt)
+        private EqMntDetailsViewModel createEqMntDetailsVM(EquipmentMaintenance eqMnt)
         {
-            EqMntDetailsViewModel m = new EqMntDetailsViewModel
+            return new EqMntDetailsViewModel
             {
-                Maintenance = emMnt.Maintenance,
-                EquipmentID = emMnt.EquipmentID,
-                TypeID = emMnt.TypeID,
-                Description = emMnt.Description,
-                DaysToExpire = emMnt.DaysToExpire,
-                DaysEarlierToAlert = emMnt.DaysEarlierToAlert,
-                IsActive = emMnt.IsActive,
-                IsExternal = emMnt.IsExternal,
-                Remarks = emMnt.Remarks,
-                ReminderMessage = emMnt.ReminderMessage,
-                LastMaintainDate = emMnt.LastMaintainDate,
-                NextMaintainDate = emMnt.NextMaintainDate,
-                CreatedBy = emMnt.CreatedBy,
-                CreatedDate = emMnt.CreatedDate,
-                ModifiedBy = emMnt.ModifiedBy,
-                ModifiedDate = emMnt.ModifiedDate                
+                Maintenance = eqMnt.Maintenance,
+                EquipmentID = eqMnt.EquipmentID,
+                TypeID = eqMnt.TypeID,
+                Description = eqMnt.Description,
+                DaysToExpire = eqMnt.DaysToExpire,
+                DaysEarlierToAlert = eqMnt.DaysEarlierToAlert,
+                IsActive = eqMnt.IsActive,
+                IsExternal = eqMnt.IsExternal,
+                Remarks = eqMnt.Remarks,
+                ReminderMessage = eqMnt.ReminderMessage,
+                LastMaintainDate = eqMnt.LastMaintainDate,
+                NextMaintainDate = eqMnt.NextMaintainDate,
+                CreatedBy = eqMnt.CreatedBy,
+                CreatedDate = eqMnt.CreatedDate,
+                ModifiedBy = eqMnt.ModifiedBy,
+                ModifiedDate = eqMnt.ModifiedDate                
             };
-
-            return m;
         }
 
 
@@ -104,17 +102,17 @@ namespace DORDANOR.WebClient.Controllers
         {
             // SingleOrDefault returns null when nothing matches and throws if more than one row
             // matches the pair.
-            EquipmentMaintenance x = _Domain.EqMntRepo.Items.SingleOrDefault(m => (m.Maintenance == maintenance && m.EquipmentID== equipmentid));
+            EquipmentMaintenance eqMnt = _Domain.EqMntRepo.Items.SingleOrDefault(m => (m.Maintenance == maintenance && m.EquipmentID== equipmentid));
 
-            if (x == null)
+            if (eqMnt == null)
             {
                 TempData["ErrorMessage"] = String.Format("Cannot find maintenance <{0}> for equipment <{1}>!", maintenance, equipmentid);
                 return RedirectToAction("Error", "Message");
             }
 
-            EqMntDetailsViewModel m = createEqMntDetailsVM(x);
+            EqMntDetailsViewModel viewModel = createEqMntDetailsVM(eqMnt);
 
-            return View(m);
+            return View(viewModel);
         }
 
         [Authorize(Roles = "Admin, CreateEquipments")]
@@ -146,27 +144,27 @@ namespace DORDANOR.WebClient.Controllers
         {
             if (ModelState.IsValid)
             {
-                var eqMntX = from eqMnt in _Domain.EqMntRepo.Items
+                var existingEqMnts = from eqMnt in _Domain.EqMntRepo.Items
                                 where eqMnt.EquipmentID == viewModel.EquipmentID && eqMnt.Maintenance == viewModel.Maintenance
                                 select eqMnt;
 
                 // EquipmentID plus Maintenance identifies a task, so an existing pair blocks
                 // creation.
-                if (eqMntX.Count() > 0)
+                if (existingEqMnts.Count() > 0)
                 {
-                    var m = eqMntX.Single();
+                    var existing = existingEqMnts.Single();
 
                     // Clearing drops the posted field state and per-field errors, so only the
                     // duplicate message is shown.
                     ModelState.Clear();
-                    ModelState.AddModelError("", string.Format("Maintenance <{0}> for Equipment <{1}> has been created by {2} at {3}.", m.Maintenance, m.EquipmentID, m.CreatedBy, m.CreatedDate.ToString("dd-MMM-yyyy HH:mm:ss")));
+                    ModelState.AddModelError("", string.Format("Maintenance <{0}> for Equipment <{1}> has been created by {2} at {3}.", existing.Maintenance, existing.EquipmentID, existing.CreatedBy, existing.CreatedDate.ToString("dd-MMM-yyyy HH:mm:ss")));
 
                     prepareSelectionData();
 
                     return View(viewModel);
                 }
 
-                EquipmentMaintenance t = new EquipmentMaintenance
+                EquipmentMaintenance equipmentMaintenance = new EquipmentMaintenance
                 {
                     Maintenance = viewModel.Maintenance,
                     EquipmentID=viewModel.EquipmentID,
@@ -181,15 +179,15 @@ namespace DORDANOR.WebClient.Controllers
                     LastMaintainDate = DateTime.Now.Date,
                     NextMaintainDate = DateTime.Now.Date.AddDays(viewModel.DaysToExpire),
                     CreatedBy = User.Identity.Name,
-                    CreatedDate = System.DateTime.Now
+                    CreatedDate = DateTime.Now
                 };
 
-                _Domain.EqMntRepo.Add(t);
+                _Domain.EqMntRepo.Add(equipmentMaintenance);
                 _Domain.Save();
 
                 // After creating a task, the user goes on to choose who gets its reminders for
                 // this equipment and maintenance pair.
-                return RedirectToAction("Index", "ManageReminderUser", new { equipmentid = t.EquipmentID, maintenance = t.Maintenance });
+                return RedirectToAction("Index", "ManageReminderUser", new { equipmentid = equipmentMaintenance.EquipmentID, maintenance = equipmentMaintenance.Maintenance });
                 
 
             }
@@ -204,14 +202,14 @@ namespace DORDANOR.WebClient.Controllers
         [HttpGet]
         public ActionResult Edit(string maintenance, string eqId)
         {
-            EquipmentMaintenance x;
+            EquipmentMaintenance eqMnt;
 
             prepareSelectionData();
 
             // An unknown pair goes to the error page, as in Details.
-            x = _Domain.EqMntRepo.Items
+            eqMnt = _Domain.EqMntRepo.Items
                 .SingleOrDefault(m => (m.Maintenance == maintenance && m.EquipmentID == eqId));
-            if (x == null)
+            if (eqMnt == null)
             {
                 TempData["ErrorMessage"] = String.Format("Cannot find maintenance <{0}> for equipment <{1}>!", maintenance, eqId);
                 return RedirectToAction("Error", "Message");
@@ -219,26 +217,26 @@ namespace DORDANOR.WebClient.Controllers
 
             EditEqMntViewModel viewModel = new EditEqMntViewModel
             {
-                Maintenance = x.Maintenance,
-                EquipmentID=x.EquipmentID,
-                TypeID = x.TypeID,                
-                Description = x.Description,
-                DaysToExpire = x.DaysToExpire,
-                DaysEarlierToAlert = x.DaysEarlierToAlert,
-                IsExternal = x.IsExternal,
-                IsActive = x.IsActive,
-                Remarks = x.Remarks,
-                ReminderMessage = x.ReminderMessage,
-                LastMaintainDate=x.LastMaintainDate,
-                NextMaintainDate=x.NextMaintainDate
+                Maintenance = eqMnt.Maintenance,
+                EquipmentID=eqMnt.EquipmentID,
+                TypeID = eqMnt.TypeID,                
+                Description = eqMnt.Description,
+                DaysToExpire = eqMnt.DaysToExpire,
+                DaysEarlierToAlert = eqMnt.DaysEarlierToAlert,
+                IsExternal = eqMnt.IsExternal,
+                IsActive = eqMnt.IsActive,
+                Remarks = eqMnt.Remarks,
+                ReminderMessage = eqMnt.ReminderMessage,
+                LastMaintainDate=eqMnt.LastMaintainDate,
+                NextMaintainDate=eqMnt.NextMaintainDate
                 
             };
 
             // This is the concurrency token: ModifiedDate as 14 digits down to the second. The
             // form posts it back and the POST Edit compares it. Two saves within the same second
             // give the same token.
-            if (x.ModifiedDate != null)
-                viewModel.LastModifiedDate = x.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
+            if (eqMnt.ModifiedDate != null)
+                viewModel.LastModifiedDate = eqMnt.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
 
             return View(viewModel);
         }
@@ -248,15 +246,15 @@ namespace DORDANOR.WebClient.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Edit(EditEqMntViewModel viewModel)
         {
-            EquipmentMaintenance x;
+            EquipmentMaintenance eqMnt;
             string modifieddate;
 
             if (ModelState.IsValid)
             {
              
-                x = _Domain.EqMntRepo.Items
+                eqMnt = _Domain.EqMntRepo.Items
                     .SingleOrDefault(m => (m.EquipmentID == viewModel.EquipmentID && m.Maintenance == viewModel.Maintenance));
-                if (x == null)
+                if (eqMnt == null)
                 {
                     TempData["ErrorMessage"] = String.Format("Cannot find maintenance <{0}> for equipment <{1}>!", viewModel.Maintenance, viewModel.EquipmentID);
                     return RedirectToAction("Error", "Message");
@@ -264,8 +262,8 @@ namespace DORDANOR.WebClient.Controllers
 
                 // A null token stands for "never edited".
                 modifieddate = null;
-                if (x.ModifiedDate != null)
-                    modifieddate = x.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
+                if (eqMnt.ModifiedDate != null)
+                    modifieddate = eqMnt.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
 
                 // A record never edited has a null ModifiedDate, and string.Compare treats two
                 // nulls as equal, so such a record matches only when the form also sent no token.
@@ -277,22 +275,22 @@ namespace DORDANOR.WebClient.Controllers
                     ModelState.Clear();
 
                     ModelState.AddModelError("", string.Format("The data has been updated by {0} at {1} after your last query. So, your update is cancelled and the latest data is currently shown as below. You can proceed to do the modification again or back to the list.",
-                        x.ModifiedBy, x.ModifiedDate.Value.ToString("dd-MMM-yyyy HH:mm:ss")));
+                        eqMnt.ModifiedBy, eqMnt.ModifiedDate.Value.ToString("dd-MMM-yyyy HH:mm:ss")));
 
                     prepareSelectionData();
 
                     // The user's posted edits are replaced with the stored record. EquipmentID and
                     // Maintenance are the lookup key and already match.
-                    viewModel.TypeID = x.TypeID;
-                    viewModel.Description = x.Description;
-                    viewModel.DaysToExpire = x.DaysToExpire;
-                    viewModel.DaysEarlierToAlert = x.DaysEarlierToAlert;
-                    viewModel.IsExternal = x.IsExternal;                    
-                    viewModel.IsActive = x.IsActive;
-                    viewModel.Remarks = x.Remarks;
-                    viewModel.ReminderMessage = x.ReminderMessage;
-                    viewModel.LastMaintainDate = x.LastMaintainDate;
-                    viewModel.NextMaintainDate = x.NextMaintainDate;
+                    viewModel.TypeID = eqMnt.TypeID;
+                    viewModel.Description = eqMnt.Description;
+                    viewModel.DaysToExpire = eqMnt.DaysToExpire;
+                    viewModel.DaysEarlierToAlert = eqMnt.DaysEarlierToAlert;
+                    viewModel.IsExternal = eqMnt.IsExternal;                    
+                    viewModel.IsActive = eqMnt.IsActive;
+                    viewModel.Remarks = eqMnt.Remarks;
+                    viewModel.ReminderMessage = eqMnt.ReminderMessage;
+                    viewModel.LastMaintainDate = eqMnt.LastMaintainDate;
+                    viewModel.NextMaintainDate = eqMnt.NextMaintainDate;
                     // The token is refreshed, so saving again from this page passes the check
                     // unless a newer save happens.
                     viewModel.LastModifiedDate = modifieddate;
@@ -300,19 +298,19 @@ namespace DORDANOR.WebClient.Controllers
                     return View(viewModel);
                 }
 
-                x.TypeID = viewModel.TypeID;                
-                x.Description = viewModel.Description;
-                x.DaysToExpire = viewModel.DaysToExpire;
-                x.DaysEarlierToAlert = viewModel.DaysEarlierToAlert;
-                x.IsExternal = viewModel.IsExternal;                
-                x.IsActive = viewModel.IsActive;
-               x.Remarks = viewModel.Remarks;
-                x.ReminderMessage = viewModel.ReminderMessage;
-                x.LastMaintainDate = viewModel.LastMaintainDate;
-                x.NextMaintainDate = viewModel.NextMaintainDate;
-                x.ModifiedBy = User.Identity.Name;
+                eqMnt.TypeID = viewModel.TypeID;                
+                eqMnt.Description = viewModel.Description;
+                eqMnt.DaysToExpire = viewModel.DaysToExpire;
+                eqMnt.DaysEarlierToAlert = viewModel.DaysEarlierToAlert;
+                eqMnt.IsExternal = viewModel.IsExternal;                
+                eqMnt.IsActive = viewModel.IsActive;
+               eqMnt.Remarks = viewModel.Remarks;
+                eqMnt.ReminderMessage = viewModel.ReminderMessage;
+                eqMnt.LastMaintainDate = viewModel.LastMaintainDate;
+                eqMnt.NextMaintainDate = viewModel.NextMaintainDate;
+                eqMnt.ModifiedBy = User.Identity.Name;
                 // This timestamp becomes the token that later edits are compared against.
-                x.ModifiedDate = System.DateTime.Now;
+                eqMnt.ModifiedDate = DateTime.Now;
                 _Domain.Save();
 
                 return RedirectToAction("Index");

@@ -182,7 +182,7 @@ namespace DORDANOR.WebClient.Controllers
                         EquipmentMaintenance = maintenanceInEquipment,
                         ReminderUser = user,
                         CreatedBy = User.Identity.Name,
-                        CreatedDate = System.DateTime.Now
+                        CreatedDate = DateTime.Now
                     };
                 }
             }
@@ -214,17 +214,17 @@ namespace DORDANOR.WebClient.Controllers
             foreach (string selectedRow in selectedRows)
             {
                 //Search reminder user from DB
-                ReminderUser line = _Domain.ReminderUserRepo.Items.Single(x => x.UserID == selectedRow);
+                ReminderUser user = _Domain.ReminderUserRepo.Items.Single(x => x.UserID == selectedRow);
 
                 // Check whether the reminder user already selected
 
-                if (line.EquipmentMaintenanceReminders.Any(x => x.EquipmentID == equipmentid && x.Maintenance == maintenance))
+                if (user.EquipmentMaintenanceReminders.Any(x => x.EquipmentID == equipmentid && x.Maintenance == maintenance))
                     continue;
 
                 var newItem = new EquipmentMaintenanceReminder
                 {
                     EquipmentMaintenance = targetRow,
-                    ReminderUser = line,
+                    ReminderUser = user,
                     CreatedBy = User.Identity.Name,
                     CreatedDate = DateTime.Now
                 };

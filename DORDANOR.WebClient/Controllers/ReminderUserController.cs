@@ -133,11 +133,11 @@ namespace DORDANOR.WebClient.Controllers
                 // and the new record is not added.
                 if (q.Count() > 0)
                 {
-                    ReminderUser temp = q.Single();
+                    ReminderUser existing = q.Single();
                     // Clearing the model state drops the field errors so only the duplicate
                     // message is shown.
                     ModelState.Clear();
-                    ModelState.AddModelError("", String.Format("Reminder User <{0}> has been created by {1} at {2}.", temp.UserID, temp.CreatedBy, temp.CreatedDate.ToString("dd-MMM-yyyy HH:mm:ss")));
+                    ModelState.AddModelError("", String.Format("Reminder User <{0}> has been created by {1} at {2}.", existing.UserID, existing.CreatedBy, existing.CreatedDate.ToString("dd-MMM-yyyy HH:mm:ss")));
                     return View(viewModel);
                 }
 
@@ -323,10 +323,9 @@ namespace DORDANOR.WebClient.Controllers
             }
 
             //The selected records are ready to delete, one-by-one
-            foreach (var reminderUserId in deletedReminderUsers)
+            foreach (var deletedReminderUser in deletedReminderUsers)
             {
-                reminderUser = reminderUserId;
-                _Domain.ReminderUserRepo.Delete(reminderUser);
+                _Domain.ReminderUserRepo.Delete(deletedReminderUser);
             }
             // A single Save after all removals, so the batch is written together.
             _Domain.Save();

@@ -20,7 +20,7 @@ namespace DORDANOR.WebClient.Controllers
         		{ "Location", "Location.LocationName" }
         	};
 
-        [AuthorizeAttribute]
+        [Authorize]
         public ActionResult Index(string equipmentid, int page = 1, string sort = "TransferredDate", string sortDir = "DESC")
         {
             Equipment equipment = _Domain.EquipmentRepo.Items.SingleOrDefault(x => x.EquipmentID == equipmentid);
@@ -59,7 +59,7 @@ namespace DORDANOR.WebClient.Controllers
             };
         }
 
-        [AuthorizeAttribute(Roles="Admin, TransferEquipments")]
+        [Authorize(Roles="Admin, TransferEquipments")]
         [HttpGet]
         public ActionResult Transfer(string equipmentid = "")
         {
@@ -82,7 +82,7 @@ namespace DORDANOR.WebClient.Controllers
             ViewBag.Stations = new SelectList(_Domain.StationRepo.Items, "StationID", "StationName");
         }
 
-        [AuthorizeAttribute(Roles = "Admin, TransferEquipments")]
+        [Authorize(Roles = "Admin, TransferEquipments")]
         [HttpPost]
         [ValidateAntiForgeryToken]
         public ActionResult Transfer(TransferEquipmentViewModel viewModel)
@@ -154,8 +154,8 @@ namespace DORDANOR.WebClient.Controllers
 
         private static bool isMaintenanceOverdue(Equipment equipment)
         {
-        	int activeMaintenances = equipment.EquipmentMaintenances.Count();
-        	if (activeMaintenances > 0)
+        	int maintenances = equipment.EquipmentMaintenances.Count();
+        	if (maintenances > 0)
         	{
 	        	var equipmentMaintenances = equipment.EquipmentMaintenances.Where(x => x.IsActive && (x.NextMaintainDate - DateTime.Now.Date).Days < 0);
 	            return equipmentMaintenances.Count() > 0;
