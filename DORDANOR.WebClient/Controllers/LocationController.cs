@@ -78,8 +78,8 @@ namespace DORDANOR.WebClient.Controllers
         [HttpGet]
         public ActionResult Create()
         {
-            var x = new CreateLocationViewModel();
-            return View(x);
+            var viewModel = new CreateLocationViewModel();
+            return View(viewModel);
         }
 
         [Authorize(Roles = "Admin, ConfigureSettings")]
@@ -87,15 +87,15 @@ namespace DORDANOR.WebClient.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create(CreateLocationViewModel viewModel)
         {
-            IQueryable<Location> Locations;
+            IQueryable<Location> locations;
 
             if (ModelState.IsValid == false)
                 return View(viewModel);
 
             // Check dupicated
-            Locations = _Domain.LocationRepo.Items.Where(location => String.Compare(location.LocationName, viewModel.Name, true) == 0);                                   
+            locations = _Domain.LocationRepo.Items.Where(location => String.Compare(location.LocationName, viewModel.Name, true) == 0);                                   
 
-            if (Locations.Count() > 0)
+            if (locations.Count() > 0)
             {
                 ModelState.Clear();
                 ModelState.AddModelError("", "Location Name <" + viewModel.Name + "> already exist in the system!");
@@ -135,7 +135,7 @@ namespace DORDANOR.WebClient.Controllers
             };
 
             if (location.ModifiedDate != null)
-                viewModel.LastModifiedDate = ((DateTime) location.ModifiedDate).ToString("yyyyMMddHHmmss");
+                viewModel.LastModifiedDate = location.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
 
             return View(viewModel);
         }
@@ -171,12 +171,12 @@ namespace DORDANOR.WebClient.Controllers
             // Check concurrency
             string sLastModifiedDate = null;
             if (entity.ModifiedDate != null)
-                sLastModifiedDate = ((DateTime)entity.ModifiedDate).ToString("yyyyMMddHHmmss");
+                sLastModifiedDate = entity.ModifiedDate.Value.ToString("yyyyMMddHHmmss");
 
             if (String.Compare(sLastModifiedDate, viewModel.LastModifiedDate) != 0)
             {
                 ModelState.Clear();
-                ModelState.AddModelError("", String.Format("The data has been updated by {0} at {1} after your last query. So, your update is cancelled and the latest data is currently shown as below. You can proceed to do the modification again or back to the list.", entity.ModifiedBy, ((DateTime)entity.ModifiedDate).ToString("dd-MMM-yyyy HH:mm:ss")));
+                ModelState.AddModelError("", String.Format("The data has been updated by {0} at {1} after your last query. So, your update is cancelled and the latest data is currently shown as below. You can proceed to do the modification again or back to the list.", entity.ModifiedBy, entity.ModifiedDate.Value.ToString("dd-MMM-yyyy HH:mm:ss")));
                 viewModel.Name = entity.LocationName;
                 viewModel.Remarks = entity.Remarks;
                 viewModel.LastModifiedDate = sLastModifiedDate;
@@ -253,8 +253,7 @@ namespace DORDANOR.WebClient.Controllers
 
             foreach(var item in items)
             {
-                var entity = item;
-                _Domain.LocationRepo.Delete(entity);
+                _Domain.LocationRepo.Delete(item);
             }
             _Domain.Save();
 

@@ -222,7 +222,7 @@ namespace DORDANOR.WebClient.Controllers
             if (selectedRows == null)
                 return RedirectToAction("Index");
 
-            List<Owner> OwnerToBeDeleted = new List<Owner>();
+            List<Owner> ownersToBeDeleted = new List<Owner>();
             Owner owner;
             foreach (int selectedRow in selectedRows)
             {
@@ -235,13 +235,12 @@ namespace DORDANOR.WebClient.Controllers
                     return RedirectToAction("Index");
                 }
 
-                OwnerToBeDeleted.Add(owner);
+                ownersToBeDeleted.Add(owner);
             }
 
-            foreach (var data in OwnerToBeDeleted)
+            foreach (var ownerToBeDeleted in ownersToBeDeleted)
             {
-                owner = data;
-                _Domain.OwnerRepo.Delete(owner);
+                _Domain.OwnerRepo.Delete(ownerToBeDeleted);
             }
             _Domain.Save();
 

@@ -293,8 +293,7 @@ namespace DORDANOR.WebClient.Controllers
 
             foreach (var deleteRecord in deleteRecords)
             {
-                var record = deleteRecord;
-                _Domain.VendorRepo.Delete(record);
+                _Domain.VendorRepo.Delete(deleteRecord);
             }
 
             // A single Save commits all the deletions together.
